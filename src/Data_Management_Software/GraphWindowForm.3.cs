@@ -9,7 +9,6 @@ using System.Globalization;
 using System.Threading;
 using System.Data.SqlClient;
 using Microsoft.Reporting.WinForms;
-using Control.Draggable;
 using static Serial_Port_Example.DataLoggingHomePage;
 
 namespace Data_Management_Software

@@ -248,7 +248,7 @@ namespace Data_Management_Software
             string mimeType = string.Empty; 
             string encoding = string.Empty; 
             string extension = string.Empty; 
-            string dir = @"C:\ProgramData\";
+            string dir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
         
             // This changes the process-wide current directory, which affects every relative path
             // resolved afterwards.
@@ -377,7 +377,7 @@ namespace Data_Management_Software
                 // add footer 
                 // Resulting file:  Page 1 of 69
                 byte[] footerSourceFile = System.IO.File.ReadAllBytes(fileIn);
-                iTextSharp.text.Font fnt = iTextSharp.text.FontFactory.GetFont("Times New Roman", 9, 0, iTextSharp.text.BaseColor.BLACK); // "Times New Roman"
+                iTextSharp.text.Font fnt = iTextSharp.text.FontFactory.GetFont("Times New Roman", 9, 0, iTextSharp.text.BaseColor.Black); // "Times New Roman"
                 using (var stream = new MemoryStream())
                 {
                     var reader = new iTextSharp.text.pdf.PdfReader(footerSourceFile);

@@ -25,6 +25,17 @@ namespace Data_Management_Software
 {
     public partial class GraphWindowForm : Form
     {
+        public enum dataSeriesTypes { primaryPressure, primaryTemp1, primaryTemp2, importedPressure, importedTemperature, importedOther, loggerPressure };
+
+        public static List<double> TempValues = new List<double>();
+        public static List<double> PressureValues = new List<double>();
+
+        /// <summary>
+        /// A temperature reading in Celsius at or outside this range is bad data.
+        /// </summary>
+        public static double ValidTempLo = -50.0;
+        public static double ValidTempHi = 150.0;
+
         public List<Logging_Run> importedLoggingRuns = new List<Logging_Run>();
 
         public List<GaugeId> gaugeIdsList = new List<GaugeId>();

@@ -21,9 +21,9 @@ namespace Hydro_Test_Software
         string SectionParametersString = "DefaultReportSectionParameters.xml";
 
         [XmlIgnore]
-        string pathString = @"C:\ProgramData\WelberenReportDefaultOptions\";
+        string pathString = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "WelberenReportDefaultOptions");
         [XmlIgnore]
-        string programDataPathString = @"C:\ProgramData\";
+        string programDataPathString = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar;
 
         public List<SectionParametersClass> Entries = new List<SectionParametersClass>();
 

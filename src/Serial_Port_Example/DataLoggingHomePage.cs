@@ -1748,7 +1748,7 @@ namespace Serial_Port_Example
         /// </summary>
         string getFirmwareFileNameOrStatus(GaugeId GaugeIdObject)
         {
-            string path1 = "C:\\ProgramData\\HydroApp\\Firmware";
+            string path1 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "HydroApp", "Firmware");
 
             // Also changes the process working directory. If the folder is missing, the exception
             // reaches ConnectToDevice's catch as a failed attempt.

@@ -1,0 +1,10 @@
+namespace Data_Management_Software
+{
+    partial class GraphWindowForm
+    {
+        // Placeholder until the designer code lands: creates no controls yet.
+        private void InitializeComponent()
+        {
+        }
+    }
+}

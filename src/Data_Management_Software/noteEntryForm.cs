@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using Data_Management_Software;
+using Hydro_Test_Software;
+using Serial_Port_Example;
+
+namespace Data_Management_Software
+{
+    // Placeholder: declares what the program's code uses; not yet a working form.
+    public partial class noteEntryForm : Form
+    {
+        public RectangleAnnotation note;
+        public string text = "";
+        public int noteNumber;
+        public System.Windows.Forms.TextBox noteTextBox = new System.Windows.Forms.TextBox();
+        public System.Windows.Forms.CheckBox includeTimeStampCheckBox = new System.Windows.Forms.CheckBox();
+        public noteEntryForm(RectangleAnnotation note, int number) { }
+        public noteEntryForm(RectangleAnnotation note, int number, string text) { }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Hydro_Test_Software
+{
+    public class SectionParametersClass
+    {
+    }
+}

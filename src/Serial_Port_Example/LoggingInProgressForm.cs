@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using Data_Management_Software;
+using Hydro_Test_Software;
+using Serial_Port_Example;
+
+namespace Serial_Port_Example
+{
+    // Placeholder: declares what the program's code uses; not yet a working form.
+    public partial class LoggingInProgressForm : Form
+    {
+        public System.Windows.Forms.RadioButton stopLoggingAndUploadRadioButton = new System.Windows.Forms.RadioButton();
+        public System.Windows.Forms.RadioButton uploadPartialRadioButton = new System.Windows.Forms.RadioButton();
+        public System.Windows.Forms.Label IfYouContinueLabel = new System.Windows.Forms.Label();
+        public string Action = "None";
+        public LoggingInProgressForm() { }
+    }
+}

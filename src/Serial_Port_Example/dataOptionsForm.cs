@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using Data_Management_Software;
+using Hydro_Test_Software;
+using Serial_Port_Example;
+
+namespace Serial_Port_Example
+{
+    // Placeholder: declares what the program's code uses; not yet a working form.
+    public partial class dataOptionsForm : Form
+    {
+        public System.Windows.Forms.RadioButton multiSessionRadioButton = new System.Windows.Forms.RadioButton();
+        public System.Windows.Forms.RadioButton UseDataTagsRadioButton = new System.Windows.Forms.RadioButton();
+        public System.Windows.Forms.RadioButton ShowParametersPanelRadioButton = new System.Windows.Forms.RadioButton();
+        public System.Windows.Forms.RadioButton HideParametersPanelRadioButton = new System.Windows.Forms.RadioButton();
+        public dataOptionsForm() { }
+    }
+}
