@@ -1,18 +1,30 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Serial_Port_Example
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// Asks before the gauge's memory is deleted. YesDeleteData is true only when Yes was clicked.
+    /// </summary>
     public partial class AreYouSureYouWantToDeleteForm : Form
     {
-        public bool YesDeleteData;
-        public AreYouSureYouWantToDeleteForm() { }
+        public bool YesDeleteData = false;
+
+        public AreYouSureYouWantToDeleteForm()
+        {
+            InitializeComponent();
+        }
+
+        private void yesButton_Click(object sender, EventArgs e)
+        {
+            YesDeleteData = true;
+            Close();
+        }
+
+        private void noButton_Click(object sender, EventArgs e)
+        {
+            YesDeleteData = false;
+            Close();
+        }
     }
 }

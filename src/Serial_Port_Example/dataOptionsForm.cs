@@ -1,21 +1,23 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Serial_Port_Example
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// Chooses between session data and tagged data, and whether the logging parameters panel is
+    /// shown. The home page keeps one instance, sets the radio buttons from the saved settings and
+    /// saves them again after each ShowDialog.
+    /// </summary>
     public partial class dataOptionsForm : Form
     {
-        public System.Windows.Forms.RadioButton multiSessionRadioButton = new System.Windows.Forms.RadioButton();
-        public System.Windows.Forms.RadioButton UseDataTagsRadioButton = new System.Windows.Forms.RadioButton();
-        public System.Windows.Forms.RadioButton ShowParametersPanelRadioButton = new System.Windows.Forms.RadioButton();
-        public System.Windows.Forms.RadioButton HideParametersPanelRadioButton = new System.Windows.Forms.RadioButton();
-        public dataOptionsForm() { }
+        public dataOptionsForm()
+        {
+            InitializeComponent();
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
     }
 }
