@@ -2677,8 +2677,8 @@ namespace Serial_Port_Example
                     serialPort1.Close();
                 }
                 catch { }
-                deviceOptionsButton.Enabled = true;
             }//end while
+            deviceOptionsButton.Enabled = true;
         }
         private void liveDataButton_Click(object sender, EventArgs e)
         {
