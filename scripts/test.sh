@@ -5,6 +5,9 @@ set -u
 cd "$(dirname "$0")/.."
 bash scripts/install.sh || exit 1
 dotnet build Hydro_Test_Software.slnx -nologo -v q -clp:ErrorsOnly || exit 1
+# The preload library that lets Mono's SerialPort open the gauge stand-in's pseudo-terminal.
+mkdir -p stubs/Gauge/bin
+gcc -shared -fPIC -o stubs/Gauge/bin/libmodemlines.so stubs/Gauge/modemlines.c -ldl || exit 1
 
 started=""
 if [ -z "${DISPLAY:-}" ]; then
@@ -16,7 +19,7 @@ fi
 
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 out=$(mktemp)
-MONO_IOMAP=all mono "$runner" tests/Hydro_Test_Software.Tests/bin/Debug/net48/Hydro_Test_Software.Tests.dll \
+LD_PRELOAD=$PWD/stubs/Gauge/bin/libmodemlines.so MONO_IOMAP=all mono "$runner" tests/Hydro_Test_Software.Tests/bin/Debug/net48/Hydro_Test_Software.Tests.dll \
   -noshadow -parallel none -nologo 2>&1 | tee "$out"
 [ -n "$started" ] && kill "$started" 2>/dev/null
 
