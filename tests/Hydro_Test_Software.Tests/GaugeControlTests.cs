@@ -1,0 +1,272 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Data_Management_Software;
+using Serial_Port_Example;
+using Xunit;
+
+namespace Hydro_Test_Software.Tests
+{
+    /// <summary>
+    /// The home page's gauge control (issue 8) against the gauge stand-in: logging, delete, device
+    /// options, data options, tagged data and firmware. Dialogs are driven by a timer.
+    /// </summary>
+    public sealed class GaugeControlTests : IDisposable
+    {
+        const string Settings = "id Standin,HT-3,1651856301,1.0\ntype HYDRO\nvariables 1\nfullscale 1000\nresolution 1\n";
+        const string OneSession = "session 2026-11-02 09:00:00 10 50 900 0\n20.0\n40.0\n60.0\n";
+
+        readonly string folder = Path.Combine(Path.GetTempPath(), "GaugeControlTests" + Process.GetCurrentProcess().Id);
+        readonly string firmwareFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "HydroApp", "Firmware");
+        readonly System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 100 };
+        readonly HashSet<Form> handled = new HashSet<Form>();
+        readonly List<string> messages = new List<string>();
+        readonly ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(Program).Assembly
+            .GetType("Hydro_Test_Software.Properties.Settings").GetProperty("Default").GetValue(null);
+        string firmwareFile;
+        Func<Form, bool> dialog = form => false;
+        DataLoggingHomePage homePage;
+        GaugeStandIn gauge;
+
+        public GaugeControlTests()
+        {
+            Directory.CreateDirectory(folder);
+            driver.Tick += Drive;
+            driver.Start();
+        }
+
+        public void Dispose()
+        {
+            if (homePage != null)
+            {
+                homePage.Close();
+                homePage.Dispose();
+            }
+            driver.Stop();
+            gauge?.Dispose();
+            if (firmwareFile != null)
+                File.Delete(firmwareFile);
+            SetOptions(false, false);
+            settings.Save();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// Closes the activation form and message boxes (keeping their text) and hands any other
+        /// dialog to the test, once per dialog.
+        /// </summary>
+        void Drive(object sender, EventArgs e)
+        {
+            handled.RemoveWhere(form => !form.Visible);
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form == homePage || !form.Visible || handled.Contains(form))
+                    continue;
+                if (form.GetType().Name == "MessageBoxForm")
+                    messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                else if (!(form is ActivationKeyForm) && !dialog(form))
+                    continue;
+                handled.Add(form);
+                if (form is ActivationKeyForm || form.GetType().Name == "MessageBoxForm")
+                    form.BeginInvoke((Action)form.Close);
+            }
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        static void Click(Control parent, string name) => Find<Button>(parent, name).PerformClick();
+
+        /// <summary>
+        /// Clicks a dialog's button once the dialog is running its own message loop.
+        /// </summary>
+        static bool ClickLater(Form form, string name)
+        {
+            form.BeginInvoke((Action)(() => Click(form, name)));
+            return true;
+        }
+
+        static void WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        void SetOptions(bool useDataTags, bool showParametersPanel)
+        {
+            settings["UseDataTags"] = useDataTags;
+            settings["ShowParametersPanel"] = showParametersPanel;
+        }
+
+        bool Connected() => homePage.WeAreAlreadyConnected && homePage.serialPort1.PortName == gauge.PortName
+            && Find<Label>(homePage, "makeModelSerialNumberLabel").Text.Contains("S/N")
+            && Application.OpenForms.Cast<Form>().All(form => form == homePage || !form.Visible) && !homePage.serialPort1.IsOpen;
+
+        /// <summary>
+        /// Starts the stand-in with this memory and the program with these options saved, and lets
+        /// the home page find the gauge: F1 names the stand-in's port as a gauge port.
+        /// </summary>
+        void Connect(string memory, bool useDataTags = false, bool showParametersPanel = false)
+        {
+            string memoryFile = Path.Combine(folder, "memory.txt");
+            File.WriteAllText(memoryFile, memory);
+            gauge = new GaugeStandIn(20, memoryFile);
+            SetOptions(useDataTags, showParametersPanel);
+            homePage = new DataLoggingHomePage();
+            Program.dataLoggingHomePageObject = homePage;
+            homePage.Show();
+            Func<Form, bool> testDialog = dialog;
+            dialog = form =>
+            {
+                var nameForm = form as AddFreindlyNameForm;
+                if (nameForm == null)
+                    return testDialog(form);
+                nameForm.comPortString = gauge.PortName;
+                nameForm.BeginInvoke((Action)nameForm.Close);
+                return true;
+            };
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(homePage, new object[] { new KeyEventArgs(Keys.F1) });
+            WaitFor(Connected);
+            dialog = testDialog;
+        }
+
+        Logging_Run Upload()
+        {
+            messages.Clear();
+            Click(homePage, "uploadDataButton");
+            return homePage.ArrayOfLoggingRuns[0];
+        }
+
+        [Fact]
+        public void StartSessionAtTheSliderIntervalStopItAndUploadIt()
+        {
+            Connect(Settings, showParametersPanel: true);
+            var slider = Find<TrackBar>(homePage, "trackBar1");
+            // Position 91 is 2 minutes, sent as 120 seconds.
+            slider.Value = 91;
+            typeof(TrackBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slider, new object[] { EventArgs.Empty });
+            Assert.Equal("2 Mins", Find<TextBox>(homePage, "intervalTextBox").Text + " " + Find<Label>(homePage, "loggingIntervalUnits").Text);
+
+            Button loggingState = Find<Button>(homePage, "loggingStateButton");
+            DateTime started = DateTime.Now;
+            loggingState.PerformClick();
+            Assert.Equal("Stop Session", loggingState.Text);
+            Assert.True(homePage.UnitIsLogging);
+            loggingState.PerformClick();
+            Assert.Equal("Start New Session", loggingState.Text);
+
+            Logging_Run run = Upload();
+            Assert.Empty(messages);
+            Assert.Equal(0u, homePage.IndexOfLoggingRuns);
+            Assert.Equal(120, run.Header.SamplePeriodInSeconds);
+            Assert.InRange((run.Header.RunStartTimeStamp - started).TotalSeconds, -3, 10);
+            Assert.Equal(24u + 4u, run.TotalSizeOfRunInBytes);
+        }
+
+        [Fact]
+        public void DeleteDeviceDataOnlyAfterYesThenTheUploadFindsMemoryEmpty()
+        {
+            Connect(Settings + OneSession);
+            bool yes = false;
+            dialog = form => form is AreYouSureYouWantToDeleteForm && ClickLater(form, yes ? "yesButton" : "noButton");
+
+            Click(homePage, "deleteDeviceDataButton");
+            Assert.Equal(3 * 4u, Upload().SizeOfRunInBytesWithHeaderRemoved);
+            Assert.Empty(messages);
+
+            yes = true;
+            Click(homePage, "deleteDeviceDataButton");
+            Assert.Equal(new[] { "MEMORY IS EMPTY" }, messages);
+            Upload();
+            Assert.Equal(new[] { "MEMORY IS EMPTY" }, messages);
+        }
+
+        [Fact]
+        public void DeviceOptionsReadEditAndSendTheCustomUnitWhichIsReadBackNextTime()
+        {
+            Connect(Settings + "custom kgf 0.0703\n");
+            var seen = new List<string>();
+            string[] edit = { "bar", "0.0689" };
+            dialog = form =>
+            {
+                if (!(form is deviceOptionsForm))
+                    return false;
+                seen.Add(Find<TextBox>(form, "customUnitsNameTextBox").Text + " " + Find<TextBox>(form, "customUnitsFactorTextBox").Text);
+                if (edit == null)
+                    return ClickLater(form, "cancelButton");
+                Find<TextBox>(form, "customUnitsNameTextBox").Text = edit[0];
+                Find<TextBox>(form, "customUnitsFactorTextBox").Text = edit[1];
+                edit = null;
+                return ClickLater(form, "sendButton");
+            };
+
+            Button deviceOptions = Find<Button>(homePage, "deviceOptionsButton");
+            deviceOptions.PerformClick();
+            deviceOptions.PerformClick();
+            Assert.Equal(new[] { "kgf 0.0703", "bar 0.0689" }, seen);
+            // Cancelling leaves the button usable.
+            Assert.True(deviceOptions.Enabled);
+            Assert.Equal("bar", DataLoggingHomePage.DeviceCustomUnitsName);
+        }
+
+        /// <summary>
+        /// What the program starts with after a restart: the options read back from the settings
+        /// file into a new home page.
+        /// </summary>
+        bool[] OptionsAfterRestart()
+        {
+            settings.Reload();
+            using (var restarted = new DataLoggingHomePage())
+            {
+                var options = (dataOptionsForm)typeof(DataLoggingHomePage).GetField("dataOptionsFormObject", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(restarted);
+                return new[] { options.UseDataTagsRadioButton.Checked, options.multiSessionRadioButton.Checked, options.ShowParametersPanelRadioButton.Checked, options.HideParametersPanelRadioButton.Checked };
+            }
+        }
+
+        [Fact]
+        public void OptionsSwitchToDataTagsAndBackShowOrHideTheParametersPanelAndAreKeptAfterRestart()
+        {
+            Connect(Settings + OneSession);
+            string[] choice = null;
+            dialog = form =>
+            {
+                if (!(form is dataOptionsForm))
+                    return false;
+                foreach (string name in choice)
+                    Find<RadioButton>(form, name).Checked = true;
+                return ClickLater(form, "okButton");
+            };
+
+            choice = new[] { "UseDataTagsRadioButton", "ShowParametersPanelRadioButton" };
+            Click(homePage, "dataOptionsButton");
+            WaitFor(Connected);
+            Assert.True(homePage.taggedDataControlPanel1.Visible);
+            Assert.False(Find<Button>(homePage, "uploadDataButton").Visible);
+            Assert.False(Find<Panel>(homePage, "parametersPanel").Visible);
+            Assert.Equal(new[] { true, false, true, false }, OptionsAfterRestart());
+
+            choice = new[] { "multiSessionRadioButton", "ShowParametersPanelRadioButton" };
+            Click(homePage, "dataOptionsButton");
+            WaitFor(Connected);
+            Assert.False(homePage.taggedDataControlPanel1.Visible);
+            Assert.True(Find<Button>(homePage, "uploadDataButton").Visible);
+            Assert.True(Find<Panel>(homePage, "parametersPanel").Visible);
+
+            choice = new[] { "HideParametersPanelRadioButton" };
+            Click(homePage, "dataOptionsButton");
+            WaitFor(Connected);
+            Assert.False(Find<Panel>(homePage, "parametersPanel").Visible);
+            Assert.Equal(new[] { false, true, false, true }, OptionsAfterRestart());
+        }
+    }
+}
