@@ -1,19 +1,15 @@
-using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Data_Management_Software
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// One legend entry of the graph: a bar in the series colour and the series name.
+    /// </summary>
     public partial class graphKeyControlNormal : UserControl
     {
-        public System.Windows.Forms.Label keyLine = new System.Windows.Forms.Label();
-        public System.Windows.Forms.Label keyLabel = new System.Windows.Forms.Label();
-        public graphKeyControlNormal() { }
+        public graphKeyControlNormal()
+        {
+            InitializeComponent();
+        }
     }
 }

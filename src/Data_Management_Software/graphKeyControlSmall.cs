@@ -1,20 +1,16 @@
-using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Data_Management_Software
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// A smaller legend entry for graphs with many series or loggers: a bar in the series colour,
+    /// the series name and the serial number of its logger.
+    /// </summary>
     public partial class graphKeyControlSmall : UserControl
     {
-        public System.Windows.Forms.Label keyLine = new System.Windows.Forms.Label();
-        public System.Windows.Forms.Label keyLabel = new System.Windows.Forms.Label();
-        public System.Windows.Forms.Label serialNumberLabel = new System.Windows.Forms.Label();
-        public graphKeyControlSmall() { }
+        public graphKeyControlSmall()
+        {
+            InitializeComponent();
+        }
     }
 }

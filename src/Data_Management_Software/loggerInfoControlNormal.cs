@@ -1,18 +1,16 @@
-using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Data_Management_Software
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// One line of logger information (number, make, model and serial number) shown above the
+    /// graph when runs from other loggers are imported.
+    /// </summary>
     public partial class loggerInfoControlNormal : UserControl
     {
-        public System.Windows.Forms.Label loggerSessionInfoLabel = new System.Windows.Forms.Label();
-        public loggerInfoControlNormal() { }
+        public loggerInfoControlNormal()
+        {
+            InitializeComponent();
+        }
     }
 }
