@@ -268,5 +268,61 @@ namespace Hydro_Test_Software.Tests
             Assert.False(Find<Panel>(homePage, "parametersPanel").Visible);
             Assert.Equal(new[] { false, true, false, true }, OptionsAfterRestart());
         }
+        [Fact]
+        public void TagPanelListsTheTagsAndViewsOrSavesTheDataBetweenTwoOfThem()
+        {
+            // Tag 1 before logging starts, tag 2 at 100 s, tag 3 at 300 s; 60 samples 10 s apart.
+            Connect(Settings + "session 2026-11-05 08:00:00 0 0 0 0\nstamp 2026-11-05 08:59:00\nstamp 2026-11-05 09:01:40\nstamp 2026-11-05 09:05:00\n"
+                + "session 2026-11-05 09:00:00 10 0 1000 0\n" + string.Join("\n", Enumerable.Range(100, 60)) + "\n", useDataTags: true);
+            taggedDataControlPanel panel = homePage.taggedDataControlPanel1;
+            Assert.True(panel.Visible);
+            ComboBox from = Find<ComboBox>(panel, "startTagComboBox"), to = Find<ComboBox>(panel, "endTagComboBox");
+            Assert.Equal(new[] { "Tag 1", "Tag 2", "Tag 3" }, from.Items.Cast<string>().Select(item => item.Split(':')[0]));
+            Assert.Equal(new DateTime(2026, 11, 5, 9, 1, 40).ToString(), ((string)to.Items[1]).Substring(8));
+
+            Logging_Run viewed = null;
+            string viewedTags = null;
+            string savedFile = Path.Combine(folder, "tags.dat");
+            dialog = form =>
+            {
+                var graphWindow = form as GraphWindowForm;
+                if (graphWindow != null)
+                {
+                    viewed = graphWindow.loggingRun;
+                    viewedTags = graphWindow.TagInfoLabel.Text;
+                    form.BeginInvoke((Action)form.Close);
+                    return true;
+                }
+                if (form.GetType().Name != "DialogForm")
+                    return false;
+                // The save dialog: its file name box and its Save button.
+                var saveDialog = typeof(taggedDataControlPanel).GetField("saveFileDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                FieldInfo field(string name) => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                ((ComboBox)field("fileNameComboBox").GetValue(saveDialog)).Text = savedFile;
+                Button save = (Button)field("openSaveButton").GetValue(saveDialog);
+                form.BeginInvoke((Action)save.PerformClick);
+                return true;
+            };
+
+            from.SelectedIndex = 1;
+            to.SelectedIndex = 2;
+            Click(panel, "viewButton");
+            Assert.Equal("Tag(s): 2 to 3", viewedTags);
+            Assert.Equal(new DateTime(2026, 11, 5, 9, 1, 40), viewed.Header.RunStartTimeStamp);
+            Assert.Equal(21 * 4u, viewed.SizeOfRunInBytesWithHeaderRemoved);
+            Assert.Equal(new[] { 110f, 130f }, new[] { viewed.Float32Buffer[0], viewed.Float32Buffer[20] });
+
+            // Tag 1 comes before the logged data, which is then kept from its start.
+            from.SelectedIndex = 0;
+            messages.Clear();
+            Click(panel, "saveButton");
+            Assert.Equal(new[] { "Saved 1 file" }, messages);
+            Logging_Run saved = DataLoggingHomePage.DeSerializeLoggingRunObject(savedFile);
+            saved.ProcessByteBufferFromFile(saved.DataByteBuffer);
+            Assert.Equal("1 to 3", saved.Tag);
+            Assert.Equal(new DateTime(2026, 11, 5, 9, 0, 0), saved.Header.RunStartTimeStamp);
+            Assert.Equal(31 * 4u, saved.SizeOfRunInBytesWithHeaderRemoved);
+            Assert.Equal(new[] { 100f, 130f }, new[] { saved.Float32Buffer[0], saved.Float32Buffer[30] });
+        }
     }
 }
