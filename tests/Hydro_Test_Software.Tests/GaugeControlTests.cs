@@ -44,12 +44,8 @@ namespace Hydro_Test_Software.Tests
         public void Dispose()
         {
             if (homePage != null)
-            {
-                homePage.Close();
-                homePage.Dispose();
-            }
+                Disconnect();
             driver.Stop();
-            gauge?.Dispose();
             if (firmwareFile != null)
                 File.Delete(firmwareFile);
             SetOptions(false, false);
@@ -138,6 +134,20 @@ namespace Hydro_Test_Software.Tests
             typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(homePage, new object[] { new KeyEventArgs(Keys.F1) });
             WaitFor(Connected);
             dialog = testDialog;
+        }
+
+        /// <summary>
+        /// Closes the program and the stand-in. The home page's polling timer would go on
+        /// probing the port after the page is closed, so it is stopped first.
+        /// </summary>
+        void Disconnect()
+        {
+            ((System.Windows.Forms.Timer)typeof(DataLoggingHomePage).GetField("checkforDisconnectTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(homePage)).Stop();
+            homePage.Close();
+            homePage.Dispose();
+            homePage = null;
+            gauge.Dispose();
+            gauge = null;
         }
 
         Logging_Run Upload()
@@ -323,6 +333,51 @@ namespace Hydro_Test_Software.Tests
             Assert.Equal(new DateTime(2026, 11, 5, 9, 0, 0), saved.Header.RunStartTimeStamp);
             Assert.Equal(31 * 4u, saved.SizeOfRunInBytesWithHeaderRemoved);
             Assert.Equal(new[] { 100f, 130f }, new[] { saved.Float32Buffer[0], saved.Float32Buffer[30] });
+        }
+        const string TemperatureProbe = "id Standin,HT-3,1651856301,1.0\ntype TEMP PROBE\nvariables 1\nfullscale 1000\nresolution 1\n";
+
+        List<string> OfferFirmware(string revision, string answer)
+        {
+            firmwareFile = Path.Combine(firmwareFolder, "HTP Rev " + revision + ".txt");
+            File.WriteAllLines(firmwareFile, new[] { "@4400", "31 40 00 24 B2 40 80 5A", "q" });
+            var offers = new List<string>();
+            dialog = form =>
+            {
+                if (!(form is FirmwareWarningForm))
+                    return false;
+                offers.Add(Find<Label>(form, "deviceRevisionLabel").Text + ", " + Find<Label>(form, "fileRevisionLabel").Text);
+                return ClickLater(form, answer);
+            };
+            return offers;
+        }
+
+        static string GaugeRevision() => ((GaugeId)typeof(DataLoggingHomePage).GetField("GaugeId1", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).FirmwareRevision;
+
+        [Fact]
+        public void NewerFirmwareIsOfferedToAGaugeWithAnEmptyLogAndSentOnYes()
+        {
+            List<string> offers = OfferFirmware("2.0", "yesButton");
+            Connect(TemperatureProbe);
+            Assert.Equal(new[] { "Device firmware revision: 1.0, Available firmware revision: 2.0" }, offers);
+            Assert.Equal(new[] { "The device firmware was updated to revision 2.0." }, messages);
+            // The home page found the gauge again, now at the file's revision, and offers nothing.
+            Assert.Equal("2.0", GaugeRevision());
+            Assert.False(DataLoggingHomePage.justReprogrammed);
+        }
+
+        [Fact]
+        public void FirmwareIsNotSentToAGaugeWithLoggedDataNorOfferedToOneNewerThanTheFile()
+        {
+            List<string> offers = OfferFirmware("2.0", "yesButton");
+            Connect(TemperatureProbe + OneSession);
+            Assert.Equal(new[] { "Devices containing logged data will not be upgraded." }, messages);
+
+            Disconnect();
+            messages.Clear();
+            Connect(TemperatureProbe.Replace("1.0", "3.0"));
+            Assert.StartsWith("You may not be running the latest software.", messages.Single());
+            Assert.Empty(offers);
+            Assert.Equal("3.0", GaugeRevision());
         }
     }
 }
