@@ -22,6 +22,8 @@ namespace Hydro_Test_Software
         public taggedDataControlPanel()
         {
             InitializeComponent();
+            // The home page's own save folder to begin with; then the folder last saved in.
+            saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         }
 
         public void SetDataLoggingHomePage(DataLoggingHomePage homePage)
@@ -152,6 +154,7 @@ namespace Hydro_Test_Software
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 dataLoggingHomePage.SerializeObject<Logging_Run>(trimmedRun, saveFileDialog1.FileName);
+                saveFileDialog1.InitialDirectory = Path.GetDirectoryName(saveFileDialog1.FileName);
                 MessageBox.Show("Saved 1 file");
             }
         }
