@@ -115,7 +115,7 @@ namespace Hydro_Test_Software
             {
                 difference = inputStartTime - computedStartTime;
                 double x = Math.Abs(difference.TotalSeconds);
-                if (x < (double)(SamplePeriodInSeconds) / 2.0)
+                if (x <= (double)(SamplePeriodInSeconds) / 2.0)
                 {
                     break;
                 }

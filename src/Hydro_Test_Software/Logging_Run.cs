@@ -227,7 +227,7 @@ namespace Hydro_Test_Software
             {
                 TimeSpan difference = inputRunEndTimeStamp - computedEndTime;
                 double x = Math.Abs(difference.TotalSeconds);
-                if (x < (double)(Header.SamplePeriodInSeconds) / 2.0)
+                if (x <= (double)(Header.SamplePeriodInSeconds) / 2.0)
                 {
                     break;
                 }

@@ -281,8 +281,9 @@ namespace Hydro_Test_Software.Tests
         [Fact]
         public void TagPanelListsTheTagsAndViewsOrSavesTheDataBetweenTwoOfThem()
         {
-            // Tag 1 before logging starts, tag 2 at 100 s, tag 3 at 300 s; 60 samples 10 s apart.
-            Connect(Settings + "session 2026-11-05 08:00:00 0 0 0 0\nstamp 2026-11-05 08:59:00\nstamp 2026-11-05 09:01:40\nstamp 2026-11-05 09:05:00\n"
+            // Tag 1 before logging starts, tag 2 at 100 s, tag 3 at 305 s, midway between two of the
+            // 60 samples 10 s apart (it ends the data at the earlier one).
+            Connect(Settings + "session 2026-11-05 08:00:00 0 0 0 0\nstamp 2026-11-05 08:59:00\nstamp 2026-11-05 09:01:40\nstamp 2026-11-05 09:05:05\n"
                 + "session 2026-11-05 09:00:00 10 0 1000 0\n" + string.Join("\n", Enumerable.Range(100, 60)) + "\n", useDataTags: true);
             taggedDataControlPanel panel = homePage.taggedDataControlPanel1;
             Assert.True(panel.Visible);
