@@ -1,17 +1,39 @@
 using System;
-using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Serial_Port_Example
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// Shown on connecting to a gauge that is not activated. Activate sends "FACT:ACTI <key>" on
+    /// the open port and shows the gauge's answer; the home page's upload limit stays as it is.
+    /// </summary>
     public partial class ActivationKeyForm : Form
     {
-        public ActivationKeyForm(SerialPort serialPort) { }
+        private SerialPort serialPort;
+
+        public ActivationKeyForm(SerialPort serialPort)
+        {
+            InitializeComponent();
+            this.serialPort = serialPort;
+        }
+
+        private void activateButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                serialPort.WriteLine("FACT:ACTI " + activationKeyTextBox.Text.Trim());
+                answerLabel.Text = "Device answered: " + serialPort.ReadTo("\r");
+            }
+            catch (Exception MyException)
+            {
+                answerLabel.Text = MyException.Message;
+            }
+        }
+
+        private void closeButton_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
     }
 }

@@ -1,18 +1,26 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Serial_Port_Example
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// F1 on the home page: a text that getRelevantDevicePorts accepts in a port's caption, so a
+    /// gauge on a port with an unlisted driver name is probed too. comPortString stays null when
+    /// the form is closed without OK.
+    /// </summary>
     public partial class AddFreindlyNameForm : Form
     {
         public string comPortString;
-        public AddFreindlyNameForm() { }
+
+        public AddFreindlyNameForm()
+        {
+            InitializeComponent();
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            comPortString = friendlyNameTextBox.Text.Trim();
+            Close();
+        }
     }
 }

@@ -1,21 +1,40 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Serial_Port_Example
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// Asked when an upload finds the gauge logging. Action stays "None" until a button is
+    /// clicked: "Cancel", or on Continue "Upload and Continue" when uploadPartialRadioButton is
+    /// checked and otherwise "Stop and Upload". Under 60 samples the home page hides both choices
+    /// and shows IfYouContinueLabel instead, so Continue stops the session.
+    /// </summary>
     public partial class LoggingInProgressForm : Form
     {
-        public System.Windows.Forms.RadioButton stopLoggingAndUploadRadioButton = new System.Windows.Forms.RadioButton();
-        public System.Windows.Forms.RadioButton uploadPartialRadioButton = new System.Windows.Forms.RadioButton();
-        public System.Windows.Forms.Label IfYouContinueLabel = new System.Windows.Forms.Label();
         public string Action = "None";
-        public LoggingInProgressForm() { }
+
+        public LoggingInProgressForm()
+        {
+            InitializeComponent();
+        }
+
+        private void continueButton_Click(object sender, EventArgs e)
+        {
+            if (uploadPartialRadioButton.Checked)
+            {
+                Action = "Upload and Continue";
+            }
+            else
+            {
+                Action = "Stop and Upload";
+            }
+            Close();
+        }
+
+        private void cancelButton_Click(object sender, EventArgs e)
+        {
+            Action = "Cancel";
+            Close();
+        }
     }
 }

@@ -1,18 +1,22 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Serial_Port_Example
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// Asks for the name of the port to connect to; the home page reads COM_PortTextBox after the
+    /// form closes.
+    /// </summary>
     public partial class ManualConnectForm : Form
     {
-        public System.Windows.Forms.TextBox COM_PortTextBox = new System.Windows.Forms.TextBox();
-        public ManualConnectForm() { }
+        public ManualConnectForm()
+        {
+            InitializeComponent();
+        }
+
+        private void connectButton_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
     }
 }

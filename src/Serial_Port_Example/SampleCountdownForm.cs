@@ -1,18 +1,32 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Serial_Port_Example
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// Shown when the gauge's memory holds more than one upload can take. StopLogging is true only
+    /// when Stop Logging was clicked; the home page then stops the session and uploads again.
+    /// </summary>
     public partial class SampleCountdownForm : Form
     {
-        public bool StopLogging;
-        public SampleCountdownForm(int numberOfSamples) { }
+        public bool StopLogging = false;
+
+        public SampleCountdownForm(int numberOfSamples)
+        {
+            InitializeComponent();
+            messageLabel.Text = "The device holds " + numberOfSamples.ToString() + " bytes more than can be uploaded. Stop logging to upload what fits?";
+        }
+
+        private void stopLoggingButton_Click(object sender, EventArgs e)
+        {
+            StopLogging = true;
+            Close();
+        }
+
+        private void continueLoggingButton_Click(object sender, EventArgs e)
+        {
+            StopLogging = false;
+            Close();
+        }
     }
 }
