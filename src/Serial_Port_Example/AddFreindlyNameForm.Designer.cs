@@ -40,7 +40,7 @@ namespace Serial_Port_Example
             this.friendlyNameLabel.Name = "friendlyNameLabel";
             this.friendlyNameLabel.Size = new System.Drawing.Size(400, 45);
             this.friendlyNameLabel.TabIndex = 0;
-            this.friendlyNameLabel.Text = "Friendly name of the device\'s port (as Windows shows it):";
+            this.friendlyNameLabel.Text = "Name the device\'s port is listed under:";
             // 
             // friendlyNameTextBox
             // 

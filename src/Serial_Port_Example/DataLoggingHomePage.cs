@@ -483,6 +483,8 @@ namespace Serial_Port_Example
                                 if (stopLoggingForm.Action == "Stop and Upload")
                                 {
                                     serialPort1.WriteLine("LOG:STOP");
+                                    // Reads the gauge's ACK, so the next query gets its own reply.
+                                    serialPort1.ReadTo("\r");
                                     Thread.Sleep(500);
                                     UnitIsLogging = false;
                                     loggingStateButton.Text = "Start New Session";
@@ -883,6 +885,8 @@ namespace Serial_Port_Example
                                 if (stopLoggingForm.Action == "Stop and Upload")
                                 {
                                     serialPort1.WriteLine("LOG:STOP");
+                                    // Reads the gauge's ACK, so the next query gets its own reply.
+                                    serialPort1.ReadTo("\r");
                                     Thread.Sleep(500);
                                     UnitIsLogging = false;
                                     loggingStateButton.Text = "Start New Session";
@@ -2698,8 +2702,9 @@ namespace Serial_Port_Example
                 ManualConnectForm manualConnectFormObject = new ManualConnectForm();
                 manualConnectFormObject.ShowDialog();
                 manualComPort = manualConnectFormObject.COM_PortTextBox.Text;
-                // A bare number is accepted: "7" becomes "COM7".
-                if (!manualComPort.Contains("COM"))
+                // A bare number is accepted: "7" becomes "COM7". A device path such as
+                // "/dev/ttyUSB0" (the port names under Mono) is kept as it is.
+                if (!manualComPort.Contains("COM") && !manualComPort.Contains("/"))
                 {
                     manualComPort = "COM" + manualComPort;
                 }
