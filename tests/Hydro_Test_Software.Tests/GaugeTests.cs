@@ -244,5 +244,102 @@ namespace Hydro_Test_Software.Tests
                 Close(homePage);
             }
         }
+
+        [Fact]
+        public void SaveSelectedAndSaveAllWriteDatFilesIntoTheChosenFolderThatOpenInTheGraphWindow()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "gauge-saves-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            using (var gauge = new GaugeStandIn(Device, MemoryFile(ThreeSessions)))
+            using (var dialogs = new Dialogs().RefuseActivation())
+            {
+                var homePage = OpenHomePage();
+                ConnectManually(homePage, dialogs, gauge.PortName);
+                Get<Button>(homePage, "uploadDataButton").PerformClick();
+                var saveSelected = Get<Button>(homePage, "saveSelectedButton");
+                saveSelected.PerformClick();
+
+                var browser = Get<FolderBrowserDialog>(homePage, "folderBrowserDialog1");
+                browser.SelectedPath = folder;
+                dialogs.On<Form>(form => form.GetType().Name == "DialogForm" ? Press(Get<Button>(browser, "okButton")) : null);
+                Get<Button>(homePage, "button3").PerformClick();
+                Assert.Equal(folder, Get<Label>(homePage, "saveToDirectory").Text);
+
+                homePage.ArrayOfLoggingRuns[1].LoggingRunSessionInfo.checkbox.Checked = true;
+                saveSelected.PerformClick();
+                Assert.Equal(new[] { "Session2_SN1651856301.dat" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+                Get<Button>(homePage, "saveAllButton").PerformClick();
+                Assert.Equal(new[] { "manual", "Device answered: NO", "Check off the box next to the file(s) you want to save", "folder", "Saved 1 file", "Saved 3 files" }, dialogs.Seen);
+
+                dialogs.On<GraphWindowForm>(form => { string shown = form.loggingRun.Header.RunStartTimeStamp.ToString(); form.Close(); return shown; });
+                for (int session = 0; session < 3; session++)
+                {
+                    var uploaded = homePage.ArrayOfLoggingRuns[session];
+                    string file = Path.Combine(folder, "Session" + (session + 1) + "_SN1651856301.dat");
+                    var saved = DataLoggingHomePage.DeSerializeLoggingRunObject(file);
+                    saved.ProcessByteBufferFromFile(saved.DataByteBuffer);
+                    Assert.Equal(uploaded.Header.ByteBuffer, saved.Header.ByteBuffer);
+                    Assert.Equal(uploaded.DataByteBuffer, saved.DataByteBuffer);
+                    Assert.Equal(uploaded.RunEndTimeStamp, saved.RunEndTimeStamp);
+                    Assert.Equal(3, saved.DeviceNumberOfVarariables);
+                    Assert.Equal("1651856301", saved.GaugeIdObject.SerialNumber);
+
+                    Assert.True(homePage.RetrieveBinaryFile(file));
+                    Assert.Equal(uploaded.Header.RunStartTimeStamp.ToString(), dialogs.Seen.Last());
+                }
+                Close(homePage);
+            }
+            Directory.Delete(folder, true);
+        }
+
+        static string Press(Button button)
+        {
+            button.PerformClick();
+            return "folder";
+        }
+
+        [Fact]
+        public void ViewOnASessionRowGraphsThatSession()
+        {
+            using (var gauge = new GaugeStandIn(Device, MemoryFile(ThreeSessions)))
+            using (var dialogs = new Dialogs().RefuseActivation())
+            {
+                var homePage = OpenHomePage();
+                ConnectManually(homePage, dialogs, gauge.PortName);
+                Get<Button>(homePage, "uploadDataButton").PerformClick();
+                dialogs.On<GraphWindowForm>(form =>
+                {
+                    string shown = form.loggingRun.Header.RunStartTimeStamp + " to " + form.loggingRun.RunEndTimeStamp + ", " + Get<Label>(form, "sourceFileLabel").Text;
+                    form.Close();
+                    return shown;
+                });
+                homePage.ArrayOfLoggingRuns[1].LoggingRunSessionInfo.viewButton.PerformClick();
+                var run = homePage.ArrayOfLoggingRuns[1];
+                Assert.Equal(run.Header.RunStartTimeStamp + " to " + run.RunEndTimeStamp + ", Session: Session2_SN1651856301", dialogs.Seen.Last());
+                Close(homePage);
+            }
+        }
+
+        [Fact]
+        public void StoppingTheGaugeShowsNotConnectedAndStartingItAgainReconnects()
+        {
+            using (var gauge = new GaugeStandIn(Device, MemoryFile(ThreeSessions)))
+            using (var dialogs = new Dialogs().RefuseActivation()
+                .On<AddFreindlyNameForm>(form => { form.Controls["friendlyNameTextBox"].Text = gauge.PortName; Click(form, "okButton"); return "friendly name"; }))
+            {
+                var homePage = OpenHomePage();
+                Call(homePage, typeof(Control), "OnKeyUp", new KeyEventArgs(Keys.F1));
+                Until(() => DeviceLabel(homePage).Text == Identity, "the scan connects");
+
+                gauge.Stop();
+                Until(() => DeviceLabel(homePage).Text == "Device Not Connected", "the lost gauge is shown");
+                Assert.False(Get<Button>(homePage, "uploadDataButton").Enabled);
+                gauge.Start();
+                Until(() => DeviceLabel(homePage).Text == Identity, "the gauge is found again");
+                Assert.True(Get<Button>(homePage, "uploadDataButton").Enabled);
+                Assert.Equal(new[] { "friendly name", "Device answered: NO", "Device answered: NO" }, dialogs.Seen);
+                Close(homePage);
+            }
+        }
     }
 }
