@@ -106,7 +106,7 @@ namespace Hydro_Test_Software.Tests
 
         bool Connected() => homePage.WeAreAlreadyConnected && homePage.serialPort1.PortName == gauge.PortName
             && Find<Label>(homePage, "makeModelSerialNumberLabel").Text.Contains("S/N")
-            && Application.OpenForms.Cast<Form>().All(form => form == homePage || !form.Visible) && !homePage.serialPort1.IsOpen;
+            && Application.OpenForms.Cast<Form>().All(form => form is DataLoggingHomePage || !form.Visible) && !homePage.serialPort1.IsOpen;
 
         /// <summary>
         /// Starts the stand-in with this memory and the program with these options saved, and lets
