@@ -144,8 +144,6 @@ namespace Hydro_Test_Software
             // 
             // taggedDataControlPanel
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.uploadAgainButton);
             this.Controls.Add(this.saveButton);
             this.Controls.Add(this.viewButton);
