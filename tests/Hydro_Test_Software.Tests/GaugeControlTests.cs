@@ -55,22 +55,23 @@ namespace Hydro_Test_Software.Tests
 
         /// <summary>
         /// Closes the activation form and message boxes (keeping their text) and hands any other
-        /// dialog to the test, once per dialog.
+        /// dialog to the test, once per dialog. A dialog the test does not expect is closed too, so
+        /// that nothing waits on it, and noted among the messages.
         /// </summary>
         void Drive(object sender, EventArgs e)
         {
             handled.RemoveWhere(form => !form.Visible);
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (form == homePage || !form.Visible || handled.Contains(form))
+                if (form is DataLoggingHomePage || !form.Visible || !handled.Add(form))
                     continue;
                 if (form.GetType().Name == "MessageBoxForm")
                     messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                else if (!(form is ActivationKeyForm) && !dialog(form))
+                else if (dialog(form))
                     continue;
-                handled.Add(form);
-                if (form is ActivationKeyForm || form.GetType().Name == "MessageBoxForm")
-                    form.BeginInvoke((Action)form.Close);
+                else if (!(form is ActivationKeyForm))
+                    messages.Add("unexpected " + form.GetType().Name);
+                form.BeginInvoke((Action)form.Close);
             }
         }
 
@@ -227,6 +228,7 @@ namespace Hydro_Test_Software.Tests
             // Cancelling leaves the button usable.
             Assert.True(deviceOptions.Enabled);
             Assert.Equal("bar", DataLoggingHomePage.DeviceCustomUnitsName);
+            Assert.Empty(messages);
         }
 
         /// <summary>
@@ -277,6 +279,7 @@ namespace Hydro_Test_Software.Tests
             WaitFor(Connected);
             Assert.False(Find<Panel>(homePage, "parametersPanel").Visible);
             Assert.Equal(new[] { false, true, false, true }, OptionsAfterRestart());
+            Assert.Empty(messages);
         }
         [Fact]
         public void TagPanelListsTheTagsAndViewsOrSavesTheDataBetweenTwoOfThem()
