@@ -92,16 +92,27 @@ namespace Hydro_Test_Software
         }
 
         /// <summary>
+        /// The two chosen tags, the earlier one first.
+        /// </summary>
+        private int[] chosenTags()
+        {
+            int firstTag = startTagComboBox.SelectedIndex;
+            int lastTag = endTagComboBox.SelectedIndex;
+            if (tagTimeStamps[lastTag] < tagTimeStamps[firstTag])
+                return new[] { lastTag, firstTag };
+            return new[] { firstTag, lastTag };
+        }
+
+        /// <summary>
         /// A copy of the logged run cut to the chosen tags, or null when no logged data lies
         /// between them. The copy goes through the .dat file's own format, so the run itself is
         /// left whole for the next choice.
         /// </summary>
         private Logging_Run trimmedRunBetweenTags()
         {
-            int firstTag = Math.Min(startTagComboBox.SelectedIndex, endTagComboBox.SelectedIndex);
-            int lastTag = Math.Max(startTagComboBox.SelectedIndex, endTagComboBox.SelectedIndex);
-            DateTime startTime = tagTimeStamps[firstTag];
-            DateTime endTime = tagTimeStamps[lastTag];
+            int[] tags = chosenTags();
+            DateTime startTime = tagTimeStamps[tags[0]];
+            DateTime endTime = tagTimeStamps[tags[1]];
             // Tags set before logging started or after it ended cut nothing on that side.
             if (startTime < sessionRun.Header.RunStartTimeStamp)
                 startTime = sessionRun.Header.RunStartTimeStamp;
@@ -109,7 +120,7 @@ namespace Hydro_Test_Software
                 endTime = sessionRun.RunEndTimeStamp;
             if (startTime >= endTime)
             {
-                MessageBox.Show("No logged data lies between tag " + (firstTag + 1).ToString() + " and tag " + (lastTag + 1).ToString());
+                MessageBox.Show("No logged data lies between tag " + (tags[0] + 1).ToString() + " and tag " + (tags[1] + 1).ToString());
                 return null;
             }
 
@@ -123,15 +134,14 @@ namespace Hydro_Test_Software
             }
             trimmedRun.ProcessByteBufferFromFile(trimmedRun.DataByteBuffer);
             trimmedRun.TrimLoggingRun(startTime, endTime);
-            trimmedRun.Tag = (firstTag + 1).ToString() + " to " + (lastTag + 1).ToString();
+            trimmedRun.Tag = (tags[0] + 1).ToString() + " to " + (tags[1] + 1).ToString();
             return trimmedRun;
         }
 
         private string defaultFileName()
         {
-            int firstTag = Math.Min(startTagComboBox.SelectedIndex, endTagComboBox.SelectedIndex) + 1;
-            int lastTag = Math.Max(startTagComboBox.SelectedIndex, endTagComboBox.SelectedIndex) + 1;
-            return "Tag" + firstTag.ToString() + "_to_Tag" + lastTag.ToString() + "_SN" + sessionRun.GaugeIdObject.SerialNumber + ".dat";
+            int[] tags = chosenTags();
+            return "Tag" + (tags[0] + 1).ToString() + "_to_Tag" + (tags[1] + 1).ToString() + "_SN" + sessionRun.GaugeIdObject.SerialNumber + ".dat";
         }
 
         private void viewButton_Click(object sender, EventArgs e)

@@ -45,7 +45,7 @@ namespace Hydro_Test_Software.Tests
         {
             if (homePage != null)
                 Disconnect();
-            driver.Stop();
+            driver.Dispose();
             if (firmwareFile != null)
                 File.Delete(firmwareFile);
             SetOptions(false, false);
@@ -338,6 +338,39 @@ namespace Hydro_Test_Software.Tests
             Assert.Equal(31 * 4u, saved.SizeOfRunInBytesWithHeaderRemoved);
             Assert.Equal(new[] { 100f, 130f }, new[] { saved.Float32Buffer[0], saved.Float32Buffer[30] });
         }
+
+        [Fact]
+        public void TagPanelTakesTheEarlierTagFirstAndKeepsOnlyLoggedData()
+        {
+            // Tag 1 after logging ended, tags 2 and 3 before it started.
+            Connect(Settings + "session 2026-11-05 08:00:00 0 0 0 0\nstamp 2026-11-05 09:20:00\nstamp 2026-11-05 08:59:00\nstamp 2026-11-05 08:58:00\n"
+                + "session 2026-11-05 09:00:00 10 0 1000 0\n" + string.Join("\n", Enumerable.Range(100, 60)) + "\n", useDataTags: true);
+            taggedDataControlPanel panel = homePage.taggedDataControlPanel1;
+            Logging_Run viewed = null;
+            dialog = form =>
+            {
+                if (!(form is GraphWindowForm))
+                    return false;
+                viewed = ((GraphWindowForm)form).loggingRun;
+                form.BeginInvoke((Action)form.Close);
+                return true;
+            };
+
+            Find<ComboBox>(panel, "startTagComboBox").SelectedIndex = 0;
+            Find<ComboBox>(panel, "endTagComboBox").SelectedIndex = 1;
+            Click(panel, "viewButton");
+            Assert.Equal("2 to 1", viewed.Tag);
+            Assert.Equal(new DateTime(2026, 11, 5, 9, 0, 0), viewed.Header.RunStartTimeStamp);
+            Assert.Equal(new[] { 100f, 159f }, new[] { viewed.Float32Buffer[0], viewed.Float32Buffer[59] });
+            Assert.Equal(60 * 4u, viewed.SizeOfRunInBytesWithHeaderRemoved);
+
+            viewed = null;
+            Find<ComboBox>(panel, "startTagComboBox").SelectedIndex = 2;
+            Click(panel, "viewButton");
+            Assert.Null(viewed);
+            Assert.Equal(new[] { "No logged data lies between tag 3 and tag 2" }, messages);
+        }
+
         const string TemperatureProbe = "id Standin,HT-3,1651856301,1.0\ntype TEMP PROBE\nvariables 1\nfullscale 1000\nresolution 1\n";
 
         List<string> OfferFirmware(string revision, string answer)
