@@ -37,6 +37,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             BuildPane(g, size, true).Draw(g);
         }
 
+        // ZedGraph draws its lists from the last item to the first, so what comes later goes in front.
         GraphPane BuildPane(Graphics g, Size size, bool withContent)
         {
             var pane = new GraphPane(new RectangleF(0, 0, size.Width, size.Height), "", "", "");
@@ -72,6 +73,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             z.Scale.MagAuto = false;
             z.Scale.Mag = 0;
             z.Scale.FontSpec = Text(new Font("Microsoft Sans Serif", 8F), Color.Black);
+            if (!isX) z.Scale.FontSpec.Angle = a.AxisName == AxisName.Y ? 90 : -90;
             if (a.LabelStyle.Format != "")
             {
                 z.Scale.FormatAuto = false;
@@ -120,7 +122,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             foreach (DataPoint p in s.Points) line.AddPoint(p.XValue, p.YValues[0]);
             line.Line.IsAntiAlias = AntiAliasing != AntiAliasingStyles.None;
             SetUpMarker(line.Symbol, s.MarkerStyle, s.MarkerColor.IsEmpty ? color : s.MarkerColor, s.MarkerSize);
-            pane.CurveList.Add(line);
+            pane.CurveList.Insert(0, line);
 
             // Points with their own marker are drawn as marker-only curves on top.
             foreach (DataPoint p in s.Points.Where(p => p.MarkerStyle != MarkerStyle.None))
@@ -158,7 +160,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 line.Line.Width = a.LineWidth;
                 line.Line.Style = dash;
                 line.IsClippedToChartRect = clip;
-                pane.GraphObjList.Add(line);
+                pane.GraphObjList.Insert(0, line);
             }
             else if (a is RectangleAnnotation r)
             {
@@ -172,7 +174,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 box.Border.Width = a.LineWidth;
                 box.Border.Style = dash;
                 box.Fill.IsVisible = a.BackColor.A != 0;
-                pane.GraphObjList.Add(box);
+                pane.GraphObjList.Insert(0, box);
 
                 // The text sits in the box as Alignment says.
                 string align = a.Alignment.ToString();
@@ -180,7 +182,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 AlignV alignV = align.StartsWith("Top") ? AlignV.Top : align.StartsWith("Bottom") ? AlignV.Bottom : AlignV.Center;
                 float tx = alignH == AlignH.Left ? rect.Left + 3 : alignH == AlignH.Right ? rect.Right - 3 : rect.Left + rect.Width / 2;
                 float ty = alignV == AlignV.Top ? rect.Top + 2 : alignV == AlignV.Bottom ? rect.Bottom - 2 : rect.Top + rect.Height / 2;
-                pane.GraphObjList.Add(new TextObj(a.Text, tx / w, ty / h, CoordType.PaneFraction, alignH, alignV)
+                pane.GraphObjList.Insert(0, new TextObj(a.Text, tx / w, ty / h, CoordType.PaneFraction, alignH, alignV)
                 {
                     FontSpec = Text(a.Font, a.ForeColor),
                     IsClippedToChartRect = clip,
@@ -189,7 +191,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 // A selected annotation shows small squares at its corners.
                 if (a.IsSelected)
                     foreach (PointF c in new[] { rect.Location, new PointF(rect.Right, rect.Top), new PointF(rect.Left, rect.Bottom), new PointF(rect.Right, rect.Bottom) })
-                        pane.GraphObjList.Add(new BoxObj((c.X - 3) / w, (c.Y - 3) / h, 6 / w, 6 / h, Color.Black, Color.White) { Location = { CoordinateFrame = CoordType.PaneFraction } });
+                        pane.GraphObjList.Insert(0, new BoxObj((c.X - 3) / w, (c.Y - 3) / h, 6 / w, 6 / h, Color.Black, Color.White) { Location = { CoordinateFrame = CoordType.PaneFraction } });
             }
         }
 
