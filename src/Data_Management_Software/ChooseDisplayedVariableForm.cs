@@ -1,17 +1,38 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
 using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Data_Management_Software
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// Picks which of an imported run's variables are graphed.
+    /// </summary>
     public partial class ChooseDisplayedVariableForm : Form
     {
-        public ChooseDisplayedVariableForm(Logging_Run loggingRun) { }
+        private Logging_Run loggingRun;
+
+        public ChooseDisplayedVariableForm(Logging_Run loggingRun)
+        {
+            InitializeComponent();
+            this.loggingRun = loggingRun;
+
+            // The names are those the graph gives the run's series.
+            firstVariableCheckBox.Text = loggingRun.FirstMeasuredQuantityIsTemperature ? "Temperature" : "Pressure";
+            secondVariableCheckBox.Text = loggingRun.Header.ExternalAmbient ? "RTD A" : "Ambient";
+            thirdVariableCheckBox.Text = loggingRun.Header.ExternalAmbient ? "RTD B" : "RTD";
+            thirdVariableCheckBox.Visible = loggingRun.DeviceNumberOfVarariables > 2;
+
+            firstVariableCheckBox.Checked = loggingRun.ShowFirstVariable;
+            secondVariableCheckBox.Checked = loggingRun.ShowSecondVariable;
+            thirdVariableCheckBox.Checked = loggingRun.ShowThirdVariable;
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            loggingRun.ShowFirstVariable = firstVariableCheckBox.Checked;
+            loggingRun.ShowSecondVariable = secondVariableCheckBox.Checked;
+            loggingRun.ShowThirdVariable = thirdVariableCheckBox.Checked;
+            DialogResult = DialogResult.OK;
+        }
     }
 }

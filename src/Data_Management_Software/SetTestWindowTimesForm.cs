@@ -1,19 +1,32 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
+using System.Globalization;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Data_Management_Software
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// Picks the start and end of the test window; the graph window reads both pickers when the
+    /// form closes.
+    /// </summary>
     public partial class SetTestWindowTimesForm : Form
     {
-        public System.Windows.Forms.DateTimePicker startDateTimePicker = new System.Windows.Forms.DateTimePicker();
-        public System.Windows.Forms.DateTimePicker endDateTimePicker = new System.Windows.Forms.DateTimePicker();
-        public SetTestWindowTimesForm(GraphWindowForm graphWindowForm) { }
+        public SetTestWindowTimesForm(GraphWindowForm graphWindowForm)
+        {
+            InitializeComponent();
+            DateTimeFormatInfo format = CultureInfo.CurrentCulture.DateTimeFormat;
+            startDateTimePicker.CustomFormat = endDateTimePicker.CustomFormat = format.ShortDatePattern + " " + format.LongTimePattern;
+            startDateTimePicker.Value = graphWindowForm.startOfTestDateTime;
+            endDateTimePicker.Value = graphWindowForm.endOfTestDateTime;
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            if (endDateTimePicker.Value < startDateTimePicker.Value)
+            {
+                MessageBox.Show("The end of the test must not be before its start");
+                return;
+            }
+            DialogResult = DialogResult.OK;
+        }
     }
 }

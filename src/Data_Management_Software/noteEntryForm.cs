@@ -1,23 +1,56 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Data_Management_Software
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// Edits one graph note. The note shows its number on the graph and its text as the tooltip.
+    /// </summary>
     public partial class noteEntryForm : Form
     {
         public RectangleAnnotation note;
         public string text = "";
         public int noteNumber;
-        public System.Windows.Forms.TextBox noteTextBox = new System.Windows.Forms.TextBox();
-        public System.Windows.Forms.CheckBox includeTimeStampCheckBox = new System.Windows.Forms.CheckBox();
-        public noteEntryForm(RectangleAnnotation note, int number) { }
-        public noteEntryForm(RectangleAnnotation note, int number, string text) { }
+
+        // False until the note has been accepted once, or restored from a report.
+        private bool accepted = false;
+
+        public noteEntryForm(RectangleAnnotation note, int number)
+        {
+            InitializeComponent();
+            this.note = note;
+            noteNumber = number;
+            note.Text = number.ToString();
+        }
+
+        // A note restored from a report: noteLabel is the number it was saved with.
+        public noteEntryForm(RectangleAnnotation note, int number, string noteLabel) : this(note, number)
+        {
+            note.Text = noteLabel;
+            accepted = true;
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            text = noteTextBox.Text;
+            note.Text = noteNumber.ToString();
+            note.ToolTip = text;
+            accepted = true;
+            DialogResult = DialogResult.OK;
+        }
+
+        private void noteEntryForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Cancel drops the edit; a new note that was never accepted leaves the graph.
+            if (DialogResult != DialogResult.OK)
+            {
+                noteTextBox.Text = text;
+                if (!accepted)
+                {
+                    note.Visible = false;
+                }
+            }
+        }
     }
 }

@@ -1,17 +1,26 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Data_Management_Software
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// Asks whether to save a changed report before its window goes; Yes saves it through the
+    /// window's own Save.
+    /// </summary>
     public partial class saveBeforeOpenForm : Form
     {
-        public saveBeforeOpenForm(GraphWindowForm graphWindowForm) { }
+        private GraphWindowForm graphWindowForm;
+
+        public saveBeforeOpenForm(GraphWindowForm graphWindowForm)
+        {
+            InitializeComponent();
+            this.graphWindowForm = graphWindowForm;
+        }
+
+        private void yesButton_Click(object sender, EventArgs e)
+        {
+            graphWindowForm.saveToolStripMenuItem_Click(sender, e);
+            DialogResult = DialogResult.Yes;
+        }
     }
 }
