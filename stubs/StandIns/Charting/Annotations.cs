@@ -64,7 +64,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal Axis YAxis => AxisY ?? (AnchorDataPoint?.Series?.YAxisType == AxisType.Secondary ? Chart?.ChartAreas[0].AxisY2 : Chart?.ChartAreas[0].AxisY);
     }
 
-    // Lines span the plot area when IsInfinitive; a vertical line sits at X, a horizontal one at Y.
+    // A vertical line at X, a horizontal one at Y, drawn across the plot area (the program makes every
+    // line IsInfinitive).
     public class LineAnnotation : Annotation
     {
         public bool IsInfinitive { get; set; }

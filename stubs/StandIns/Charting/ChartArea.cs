@@ -122,12 +122,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal double FullMaximum { get { double lo = Minimum, hi = Maximum; return hi > lo ? hi : lo + 1; } }
 
         // Pixels are those of the plot area that the chart draws at its current size.
-        public double ValueToPixelPosition(double axisValue)
-        {
-            RectangleF r = ChartArea.Chart?.PlotRectangle() ?? RectangleF.Empty;
-            double lo = ScaleView.ViewMinimum, hi = ScaleView.ViewMaximum, f = (axisValue - lo) / (hi - lo);
-            return AxisName == AxisName.X ? r.Left + f * r.Width : r.Bottom - f * r.Height;
-        }
+        public double ValueToPixelPosition(double axisValue) => ToPixel()(axisValue);
 
         public double PixelPositionToValue(double position)
         {
@@ -135,6 +130,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
             double lo = ScaleView.ViewMinimum, hi = ScaleView.ViewMaximum;
             double f = AxisName == AxisName.X ? (position - r.Left) / r.Width : (r.Bottom - position) / r.Height;
             return lo + f * (hi - lo);
+        }
+
+        internal Func<double, double> ToPixel()
+        {
+            RectangleF r = ChartArea.Chart?.PlotRectangle() ?? RectangleF.Empty;
+            double lo = ScaleView.ViewMinimum, hi = ScaleView.ViewMaximum;
+            if (AxisName == AxisName.X) return v => r.Left + (v - lo) / (hi - lo) * r.Width;
+            return v => r.Bottom - (v - lo) / (hi - lo) * r.Height;
         }
     }
 

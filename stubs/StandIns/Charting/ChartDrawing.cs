@@ -121,6 +121,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             var line = new LineItem(s.Name, new PointPairList(), color, SymbolType.None, s.BorderWidth) { IsY2Axis = y2 };
             foreach (DataPoint p in s.Points) line.AddPoint(p.XValue, p.YValues[0]);
             line.Line.IsAntiAlias = AntiAliasing != AntiAliasingStyles.None;
+            line.Line.IsOptimizedDraw = true;
             SetUpMarker(line.Symbol, s.MarkerStyle, s.MarkerColor.IsEmpty ? color : s.MarkerColor, s.MarkerSize);
             pane.CurveList.Insert(0, line);
 
