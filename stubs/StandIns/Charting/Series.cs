@@ -14,7 +14,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Series : ChartElement
     {
         public Series() { Points = new DataPointCollection(this); }
-        public Series(string name) : this() { Name = name; }
         internal Chart Chart { get; set; }
         internal override Chart Owner => Chart;
 
@@ -45,13 +44,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal DataPointCollection(Series series) { Series = series; }
         internal Series Series { get; }
 
-        public int AddXY(double xValue, double yValue)
+        public int AddXY(DateTime xValue, double yValue)
         {
-            Add(new DataPoint(xValue, yValue));
+            var point = new DataPoint();
+            point.SetValueXY(xValue, yValue);
+            Add(point);
             return Count - 1;
         }
-
-        public int AddXY(DateTime xValue, double yValue) => AddXY(xValue.ToOADate(), yValue);
 
         public DataPoint FindMaxByValue() => Count == 0 ? null : this.Aggregate((a, b) => b.YValues[0] > a.YValues[0] ? b : a);
         public DataPoint FindMinByValue() => Count == 0 ? null : this.Aggregate((a, b) => b.YValues[0] < a.YValues[0] ? b : a);
@@ -66,8 +65,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class DataPoint : ChartElement
     {
-        public DataPoint() { }
-        public DataPoint(double xValue, double yValue) { XValue = xValue; YValues[0] = yValue; }
         internal Series Series { get; set; }
         internal override Chart Owner => Series?.Chart;
 
