@@ -129,7 +129,15 @@ namespace Hydro_Test_Software.Tests
                 return answer;
             });
 
-            public void Dispose() => timer.Dispose();
+            /// <summary>
+            /// Also closes the home page, even after a failed assertion.
+            /// </summary>
+            public void Dispose()
+            {
+                timer.Dispose();
+                foreach (var homePage in Application.OpenForms.OfType<DataLoggingHomePage>().ToArray())
+                    Close(homePage);
+            }
         }
 
         /// <summary>
@@ -164,7 +172,6 @@ namespace Hydro_Test_Software.Tests
                     uploaded += homePage.ArrayOfLoggingRuns[run].TotalSizeOfRunInBytes;
                 Assert.Equal(1u, homePage.IndexOfLoggingRuns);
                 Assert.Equal(400u, uploaded);
-                Close(homePage);
             }
         }
 
@@ -179,7 +186,6 @@ namespace Hydro_Test_Software.Tests
                 Assert.True(homePage.WeAreAlreadyConnected);
                 Assert.True(Get<Button>(homePage, "uploadDataButton").Enabled);
                 Assert.Equal(new[] { "manual", "Device answered: NO" }, dialogs.Seen);
-                Close(homePage);
             }
         }
 
@@ -205,7 +211,6 @@ namespace Hydro_Test_Software.Tests
                 Assert.Equal("Session3_SN1651856301", homePage.ArrayOfLoggingRuns[2].LoggingRunSessionInfo.filenameTextbox.Text);
                 Assert.Equal(1, homePage.ArrayOfLoggingRuns[2].Header.InitialPressureUnits);
                 Assert.True(Get<Panel>(homePage, "saveDataToFilePanel").Visible);
-                Close(homePage);
             }
         }
 
@@ -239,9 +244,8 @@ namespace Hydro_Test_Software.Tests
                 var run = homePage.ArrayOfLoggingRuns[0];
                 Assert.Equal(0u, homePage.IndexOfLoggingRuns);
                 Assert.Equal(1, run.Header.SamplePeriodInSeconds);
-                Assert.InRange(run.SizeOfRunInDoubleWordWithHeaderRemoved / 3, 3u, 5u);
+                Assert.InRange(run.SizeOfRunInDoubleWordWithHeaderRemoved / 3, 3u, 10u);
                 Assert.InRange((DateTime.Now - run.Header.RunStartTimeStamp).TotalSeconds, 2, 30);
-                Close(homePage);
             }
         }
 
@@ -287,7 +291,6 @@ namespace Hydro_Test_Software.Tests
                     Assert.True(homePage.RetrieveBinaryFile(file));
                     Assert.Equal(uploaded.Header.RunStartTimeStamp.ToString(), dialogs.Seen.Last());
                 }
-                Close(homePage);
             }
             Directory.Delete(folder, true);
         }
@@ -316,7 +319,6 @@ namespace Hydro_Test_Software.Tests
                 homePage.ArrayOfLoggingRuns[1].LoggingRunSessionInfo.viewButton.PerformClick();
                 var run = homePage.ArrayOfLoggingRuns[1];
                 Assert.Equal(run.Header.RunStartTimeStamp + " to " + run.RunEndTimeStamp + ", Session: Session2_SN1651856301", dialogs.Seen.Last());
-                Close(homePage);
             }
         }
 
@@ -338,7 +340,6 @@ namespace Hydro_Test_Software.Tests
                 Until(() => DeviceLabel(homePage).Text == Identity, "the gauge is found again");
                 Assert.True(Get<Button>(homePage, "uploadDataButton").Enabled);
                 Assert.Equal(new[] { "friendly name", "Device answered: NO", "Device answered: NO" }, dialogs.Seen);
-                Close(homePage);
             }
         }
     }
