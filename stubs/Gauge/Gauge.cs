@@ -80,7 +80,10 @@ namespace GaugeStandIn
                     if (command.StartsWith("FACT:FIRM "))
                         firmwareRevision = command.Substring(10).Trim();
                     else
-                        Answer(command);
+                    {
+                        // A command with a malformed argument is ignored.
+                        try { Answer(command); } catch (FormatException) { } catch (IndexOutOfRangeException) { } catch (ArgumentException) { }
+                    }
                 }
             }
         }
