@@ -11,21 +11,35 @@ namespace Hydro_Test_Software.Tests
     /// pseudo-terminal linked as /dev/ttyUSB<deviceNumber> and joins it to Gauge.exe, which loads
     /// memoryFile. The test process needs LD_PRELOAD of the modem-line library (scripts/test.sh
     /// sets it) for SerialPort to open the port. Stop removes the port; Start brings it back with
-    /// the memory file's contents.
+    /// the memory file's contents. A test process holds the device number from construction to
+    /// Dispose, so two test runs on one machine take turns with it.
     /// </summary>
     public sealed class GaugeStandIn : IDisposable
     {
         public readonly string PortName;
         readonly string memoryFile;
+        readonly int lockFile;
         Process socat;
 
         [DllImport("libc")]
         static extern int kill(int pid, int signal);
 
+        [DllImport("libc")]
+        static extern int open(string path, int flags, int mode);
+
+        [DllImport("libc")]
+        static extern int flock(int fd, int operation);
+
+        [DllImport("libc")]
+        static extern int close(int fd);
+
         public GaugeStandIn(int deviceNumber, string memoryFile)
         {
             PortName = "/dev/ttyUSB" + deviceNumber;
             this.memoryFile = Path.GetFullPath(memoryFile);
+            // O_RDWR | O_CREAT, then LOCK_EX: waits while another test process uses the number.
+            lockFile = open(Path.Combine(Path.GetTempPath(), "gauge-stand-in-" + deviceNumber + ".lock"), 0x42, 438);
+            flock(lockFile, 2);
             Start();
         }
 
@@ -60,6 +74,10 @@ namespace Hydro_Test_Software.Tests
                 Thread.Sleep(100);
         }
 
-        public void Dispose() => Stop();
+        public void Dispose()
+        {
+            Stop();
+            close(lockFile);
+        }
     }
 }
