@@ -66,14 +66,14 @@ namespace Data_Management_Software
             // OverrideResolutionForm
             // 
             this.AcceptButton = this.okButton;
-            this.ClientSize = new System.Drawing.Size(224, 115);
             this.ControlBox = false;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.ClientSize = new System.Drawing.Size(224, 115);
             this.Controls.Add(this.pressureLabel);
             this.Controls.Add(this.pressureResolutionComboBox);
             this.Controls.Add(this.temperatureLabel);
             this.Controls.Add(this.temperatureResolutionComboBox);
             this.Controls.Add(this.okButton);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "OverrideResolutionForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Override Resolution";

@@ -46,12 +46,12 @@ namespace Data_Management_Software
             // changeUnitsForm
             // 
             this.AcceptButton = this.okButton;
-            this.ClientSize = new System.Drawing.Size(254, 85);
             this.ControlBox = false;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.ClientSize = new System.Drawing.Size(254, 85);
             this.Controls.Add(this.unitsLabel);
             this.Controls.Add(this.unitsComboBox);
             this.Controls.Add(this.okButton);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "changeUnitsForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Change Units";

@@ -127,7 +127,7 @@ namespace Hydro_Test_Software
             this.technicainsComboBoxLabel.AutoSize = true;
             this.technicainsComboBoxLabel.Location = new System.Drawing.Point(12, 195);
             this.technicainsComboBoxLabel.Name = "technicainsComboBoxLabel";
-            this.technicainsComboBoxLabel.Text = "Technicians (comma separated):";
+            this.technicainsComboBoxLabel.Text = "Technicians:";
             // 
             // technicainsComboBox
             // 
