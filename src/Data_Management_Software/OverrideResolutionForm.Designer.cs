@@ -33,7 +33,7 @@ namespace Data_Management_Software
             // 
             this.pressureResolutionComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.pressureResolutionComboBox.Items.AddRange(new object[] { "None", "0", "1", "2", "3" });
-            this.pressureResolutionComboBox.Location = new System.Drawing.Point(130, 12);
+            this.pressureResolutionComboBox.Location = new System.Drawing.Point(150, 12);
             this.pressureResolutionComboBox.Name = "pressureResolutionComboBox";
             this.pressureResolutionComboBox.Size = new System.Drawing.Size(80, 21);
             this.pressureResolutionComboBox.TabIndex = 0;
@@ -49,14 +49,14 @@ namespace Data_Management_Software
             // 
             this.temperatureResolutionComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.temperatureResolutionComboBox.Items.AddRange(new object[] { "None", "0", "1", "2", "3" });
-            this.temperatureResolutionComboBox.Location = new System.Drawing.Point(130, 42);
+            this.temperatureResolutionComboBox.Location = new System.Drawing.Point(150, 42);
             this.temperatureResolutionComboBox.Name = "temperatureResolutionComboBox";
             this.temperatureResolutionComboBox.Size = new System.Drawing.Size(80, 21);
             this.temperatureResolutionComboBox.TabIndex = 1;
             // 
             // okButton
             // 
-            this.okButton.Location = new System.Drawing.Point(135, 78);
+            this.okButton.Location = new System.Drawing.Point(155, 78);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 25);
             this.okButton.TabIndex = 2;
@@ -68,7 +68,7 @@ namespace Data_Management_Software
             this.AcceptButton = this.okButton;
             this.ControlBox = false;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.ClientSize = new System.Drawing.Size(224, 115);
+            this.ClientSize = new System.Drawing.Size(244, 115);
             this.Controls.Add(this.pressureLabel);
             this.Controls.Add(this.pressureResolutionComboBox);
             this.Controls.Add(this.temperatureLabel);
