@@ -202,9 +202,8 @@ namespace Hydro_Test_Software
                 this.thisIsThePressureForThePrimaryLoggingRun = true;
             }
             DeviceResolution = inputLoggingRun.DeviceResolution;
+            DeviceFullScale = inputLoggingRun.DeviceFullScale;
 
-            // DeviceFullScale is never assigned in this constructor, so Get_Resolution always
-            // receives its default of 0 here.
             this.ResolutionInChosenUnit = Serial_Port_Example.DataLoggingHomePage.Get_Resolution(finalpressureunitstring, DeviceFullScale, DeviceResolution);
 
 

@@ -150,5 +150,212 @@ namespace Hydro_Test_Software.Tests
             Menu(w, "returnHiddenNotesToGraphToolStripMenuItem");
             Assert.InRange(second.note.X, x.Minimum, x.Maximum);
         }
+
+        [Fact]
+        public void AlarmsRefuseAHighAlarmNotAboveTheLowOne()
+        {
+            GraphWindowForm w = Window(RunA());
+            bool refused = false;
+            Drive(() => Menu(w, "setAlarmsToolStripMenuItem"),
+                f =>
+                {
+                    if (!(f is AlarmsForm)) return false;
+                    Get<TextBox>(f, "hiAlarmTextBox").Text = "40";
+                    return Click(f, "okButton");
+                },
+                f => IsMessageBox(f) && (refused = true) && Post(f, f.Close),
+                f =>
+                {
+                    if (!(f is AlarmsForm)) return false;
+                    Get<TextBox>(f, "hiAlarmTextBox").Text = "160.04";
+                    return Click(f, "okButton");
+                });
+            Assert.True(refused);
+            Assert.Equal(160.0, w.HiAlarmValue);
+            Assert.Equal(50.0, w.LoAlarmValue);
+            Assert.Equal("High: 160.0 PSI", w.highAlarmLabel.Text);
+        }
+
+        [Fact]
+        public void TestWindowTimesSetTheWindowAndItsMinMax()
+        {
+            GraphWindowForm w = Window(RunA());
+            DateTime shownStart = default(DateTime);
+            Drive(() => Menu(w, "setToolStripMenuItem"), f =>
+            {
+                if (!(f is SetTestWindowTimesForm t)) return false;
+                shownStart = t.startDateTimePicker.Value;
+                t.startDateTimePicker.Value = Start.AddMinutes(2);
+                t.endDateTimePicker.Value = Start.AddSeconds(330);
+                return Click(t, "okButton");
+            });
+            Assert.Equal(Start, shownStart);
+            Assert.Equal(Start.AddMinutes(2), w.startOfTestDateTime);
+            Assert.Equal("End: " + Start.AddSeconds(330).ToLongTimeString(), w.endTimeOfTestLabel.Text);
+            Assert.Equal("Maximum: 133.0 PSI", w.maxTestPressureLabel.Text);
+            Assert.Equal("Minimum: 112.0 PSI", w.minTestPressureLabel.Text);
+        }
+
+        [Fact]
+        public void CustomerInfoShowsClientAndProjectInTheWindowLabel()
+        {
+            GraphWindowForm w = Window(RunA());
+            Drive(() => Menu(w, "setCustomerInfoToolStripMenuItem"), f =>
+            {
+                if (!(f is SetJobInfoForm j)) return false;
+                j.clientNameComboBox.Text = "Acme Water ";
+                j.projectTitleComboBox.Text = "Main 42";
+                return Click(j, "okButton");
+            });
+            Assert.Equal("Acme Water Main 42", w.clientJobLabel.Text);
+        }
+
+        [Fact]
+        public void ReportFileReopensWithItsStateAndAChangedWindowAsksToSave()
+        {
+            Logging_Run run = RunA();
+            run.FinalPressureUnits = 1;
+            GraphWindowForm w = Window(run);
+            w.jobInfoFormObject = new SetJobInfoForm();
+            w.jobInfoFormObject.clientNameComboBox.Text = "Acme Water";
+            w.jobInfoFormObject.PO_TextBox.Text = "PO-7";
+            w.HiAlarmValue = 11.5;
+            w.LoAlarmValue = 3.25;
+            w.StartTestLine.line.X = Start.AddMinutes(2).ToOADate();
+            w.EndTestLine.line.X = Start.AddMinutes(5).ToOADate();
+            Menu(w, "showPointsToolStripMenuItem");
+            var annotation = new RectangleAnnotation();
+            var note = new noteEntryForm(annotation, 1);
+            note.noteTextBox.Text = note.text = "Valve closed";
+            note.includeTimeStampCheckBox.Checked = true;
+            annotation.X = Start.AddMinutes(3).ToOADate();
+            annotation.Y = 8.5;
+            w.noteEntryFormsList.Add(note);
+            string path = Path.Combine(dir, "job.rpt");
+            w.SerializeObject(new GraphWindowFormSerializableDataClass(w), path);
+            w.fileMayHaveChanged = false;
+            w.Close();
+
+            GraphWindowForm r = null;
+            bool asked = false, saveOffered = false;
+            Drive(() => home.RetrieveReportFile(path),
+                f =>
+                {
+                    if (!(f is GraphWindowForm g)) return false;
+                    r = g;
+                    Menu(g, "showAlarmsToolStripMenuItem");
+                    return Post(g, g.Close);
+                },
+                f => f is saveBeforeOpenForm && (asked = true) && Click(f, "yesButton"),
+                f => f.Text == "Save As" && (saveOffered = true) && Post(f, f.Close));
+            Assert.True(asked);
+            Assert.True(saveOffered);
+            Assert.Equal("BAR", r.finalpressureunitstring);
+            Assert.Equal("Acme Water", r.clientJobLabel.Text.Trim());
+            Assert.Equal("PO-7", r.jobInfoFormObject.PO_TextBox.Text);
+            Assert.Equal("High: 11.500 BAR", r.highAlarmLabel.Text);
+            Assert.Equal("Low: 3.250 BAR", r.lowAlarmLabel.Text);
+            Assert.Equal("Start: " + Start.AddMinutes(2).ToLongTimeString(), r.startTimeOfTestLabel.Text);
+            Assert.Equal("End: " + Start.AddMinutes(5).ToLongTimeString(), r.endTimeOfTestLabel.Text);
+            Assert.Equal(MarkerStyle.Circle, r.primaryPressureSeries.MarkerStyle);
+            noteEntryForm restored = Assert.Single(r.noteEntryFormsList);
+            Assert.Equal("Valve closed", restored.note.ToolTip);
+            Assert.Equal("1", restored.note.Text);
+            Assert.True(restored.includeTimeStampCheckBox.Checked);
+            Assert.Equal(8.5, restored.note.Y);
+        }
+
+        [Fact]
+        public void ImportAddsASecondLoggerAndRefusesTheSameLogger()
+        {
+            GraphWindowForm w = Window(RunA());
+            string b = Dat("loggerB.dat", GaugeMemory.Run(GaugeMemory.Session(Start.AddSeconds(30), 10, 40f, 170f, 0, GaugeMemory.Ramp(30, 3, 120f, -0.5f)), 3, serial: "1651856411"));
+            string a2 = Dat("loggerA2.dat", GaugeMemory.Run(GaugeMemory.Session(Start, 10, 40f, 170f, 0, GaugeMemory.Ramp(20, 1)), 1));
+            GraphWindowForm joined = null, refusedWindow = null;
+            Drive(() => w.importDataFile(b, new GraphWindowFormSerializableDataClass(w)),
+                f =>
+                {
+                    if (!(f is ChooseDisplayedVariableForm)) return false;
+                    Get<CheckBox>(f, "thirdVariableCheckBox").Checked = false;
+                    return Click(f, "okButton");
+                },
+                f => f is GraphWindowForm g && g != w && (joined = g) != null && Post(g, g.Close));
+            Assert.Equal(new[] { "1651856300", "1651856411" }, joined.gaugeIdsList.Select(id => id.SerialNumber));
+            Assert.Equal(new[] { "Pressure", "Ambient" }, joined.graphableParameters.Where(p => p.LoggerSerialNumber == "1651856411").Select(p => p.legendText));
+
+            bool refused = false;
+            Drive(() => w.importDataFile(a2, new GraphWindowFormSerializableDataClass(w)),
+                f => IsMessageBox(f) && (refused = true) && Post(f, f.Close),
+                f => f is GraphWindowForm g && g != w && (refusedWindow = g) != null && Post(g, g.Close));
+            Assert.True(refused);
+            Assert.DoesNotContain(refusedWindow.importedLoggingRuns, run => run.GaugeIdObject.SerialNumber == "1651856300");
+        }
+
+        // Opens the run from the home page, answers the save prompt, and returns the window that
+        // the dialog reopens.
+        GraphWindowForm Reopen(string menu, Func<Form, bool> dialog)
+        {
+            string path = Dat("loggerA.dat", RunA());
+            GraphWindowForm first = null, reopened = null;
+            Drive(() => home.RetrieveBinaryFile(path),
+                f => f is GraphWindowForm g && (first = g) != null && Post(g, () => Menu(g, menu)),
+                f => f is saveBeforeOpenForm ? !Click(f, "noButton") : dialog(f),
+                f => f is GraphWindowForm g && g != first && (reopened = g) != null && Post(g, g.Close));
+            return reopened;
+        }
+
+        [Fact]
+        public void ChangeUnitsReopensTheGraphLabelsAndAlarmsInTheNewUnit()
+        {
+            GraphWindowForm w = Reopen("changeUnitsToolStripMenuItem", f =>
+            {
+                if (!(f is changeUnitsForm)) return false;
+                Get<ComboBox>(f, "unitsComboBox").SelectedValue = 1;
+                return Click(f, "okButton");
+            });
+            Assert.Equal("Pressure (BAR)", w.pressureTemperatureChartArea.AxisY.Title);
+            Assert.Equal("High: 12.411 BAR", w.highAlarmLabel.Text);
+            Assert.Equal("Low: 3.447 BAR", w.lowAlarmLabel.Text);
+            Assert.Equal("Maximum: 9.584 BAR", w.maxTestPressureLabel.Text);
+        }
+
+        [Fact]
+        public void OverrideResolutionShowsTheChosenDecimals()
+        {
+            GraphWindowForm w = Reopen("overrideResolutionToolStripMenuItem", f =>
+            {
+                if (!(f is OverrideResolutionForm)) return false;
+                Get<ComboBox>(f, "pressureResolutionComboBox").SelectedIndex = 3;
+                Get<ComboBox>(f, "temperatureResolutionComboBox").SelectedIndex = 1;
+                return Click(f, "okButton");
+            });
+            Assert.Equal(2, DataLoggingHomePage.overridePressureResolution);
+            Assert.Equal(0, DataLoggingHomePage.overrideTemperatureResolution);
+            Assert.Equal("High: 180.00 PSI", w.highAlarmLabel.Text);
+            Assert.Equal("F2", w.pressureTemperatureChartArea.AxisY.LabelStyle.Format);
+            Assert.Equal("F0", w.pressureTemperatureChartArea.AxisY2.LabelStyle.Format);
+        }
+
+        [Fact]
+        public void TrimKeepsOnlyTheTestWindow()
+        {
+            string path = Dat("loggerA.dat", RunA());
+            GraphWindowForm first = null, trimmed = null;
+            Drive(() => home.RetrieveBinaryFile(path),
+                f => f is GraphWindowForm g && (first = g) != null && Post(g, () => Menu(g, "setToolStripMenuItem")),
+                f =>
+                {
+                    if (!(f is SetTestWindowTimesForm t)) return false;
+                    t.startDateTimePicker.Value = Start.AddMinutes(2);
+                    t.endDateTimePicker.Value = Start.AddSeconds(330);
+                    return Click(t, "okButton");
+                },
+                f => f == first && Post(f, () => Menu(first, "useTestWindowToTrimDataToolStripMenuItem")),
+                f => f is saveBeforeOpenForm ? !Click(f, "noButton") : f is GraphWindowForm g && g != first && (trimmed = g) != null && Post(g, g.Close));
+            Assert.Equal(22, trimmed.primaryPressureSeries.Points.Count);
+            Assert.Equal(Start.AddMinutes(2), DateTime.FromOADate(trimmed.primaryPressureSeries.Points.First().XValue));
+            Assert.Equal(Start.AddSeconds(330), DateTime.FromOADate(trimmed.primaryPressureSeries.Points.Last().XValue));
+            Assert.Equal("Start: " + Start.AddMinutes(2).ToLongTimeString(), trimmed.startOfLogLabel.Text);
+        }
     }
 }
