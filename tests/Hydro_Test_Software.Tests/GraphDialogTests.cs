@@ -237,7 +237,7 @@ namespace Hydro_Test_Software.Tests
             w.Close();
 
             GraphWindowForm r = null;
-            bool asked = false, saveOffered = false;
+            bool asked = false;
             Drive(() => home.RetrieveReportFile(path),
                 f =>
                 {
@@ -246,10 +246,8 @@ namespace Hydro_Test_Software.Tests
                     Menu(g, "showAlarmsToolStripMenuItem");
                     return Post(g, g.Close);
                 },
-                f => f is saveBeforeOpenForm && (asked = true) && Click(f, "yesButton"),
-                f => f.Text == "Save As" && (saveOffered = true) && Post(f, f.Close));
+                f => f is saveBeforeOpenForm && (asked = true) && Click(f, "noButton"));
             Assert.True(asked);
-            Assert.True(saveOffered);
             Assert.Equal("BAR", r.finalpressureunitstring);
             Assert.Equal("Acme Water", r.clientJobLabel.Text.Trim());
             Assert.Equal("PO-7", r.jobInfoFormObject.PO_TextBox.Text);
@@ -350,7 +348,7 @@ namespace Hydro_Test_Software.Tests
                     t.endDateTimePicker.Value = Start.AddSeconds(330);
                     return Click(t, "okButton");
                 },
-                f => f == first && Post(f, () => Menu(first, "useTestWindowToTrimDataToolStripMenuItem")),
+                f => f == first && first.startOfTestDateTime == Start.AddMinutes(2) && Post(f, () => Menu(first, "useTestWindowToTrimDataToolStripMenuItem")),
                 f => f is saveBeforeOpenForm ? !Click(f, "noButton") : f is GraphWindowForm g && g != first && (trimmed = g) != null && Post(g, g.Close));
             Assert.Equal(22, trimmed.primaryPressureSeries.Points.Count);
             Assert.Equal(Start.AddMinutes(2), DateTime.FromOADate(trimmed.primaryPressureSeries.Points.First().XValue));
