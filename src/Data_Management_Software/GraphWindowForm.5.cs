@@ -59,13 +59,13 @@ namespace Data_Management_Software
 
 
             // The start line may not pass the end line. If it does, it returns to the last
-            // position that was accepted. The time shown is still the one read from the dragged
-            // position, since dt was computed before this check.
+            // position that was accepted, and the time shown is read from that position.
             if (aLine == StartTestLine.line)
             {
                if (aLine.X > EndTestLine.line.X)
                {
                   aLine.X = lastValidStartOfTestLineValue;
+                  dt = DateTime.FromOADate(aLine.X);
                }
 
                // The accepted position is stored only after the check above, so the fallback
@@ -88,6 +88,7 @@ namespace Data_Management_Software
                if (aLine.X < StartTestLine.line.X)
                {
                   aLine.X = lastValidEndOfTestLineValue;
+                  dt = DateTime.FromOADate(aLine.X);
                }
 
                endOfTestPoint.SetValueXY(aLine.X, endOfTestPoint.YValues[0]);
