@@ -56,7 +56,7 @@ namespace Data_Management_Software
             populateListOfLoggers();
             drawLoggerInformation();
 
-            string[] sarray = importFilnameWithPath.Split('\\');
+            string[] sarray = importFilnameWithPath.Split('\\', '/');
             string[] sIsarray = sarray.Last().Split('.');
 
             // The chart takes focus only while its form already holds focus. This lets wheel

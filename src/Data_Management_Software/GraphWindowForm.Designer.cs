@@ -51,6 +51,7 @@ namespace Data_Management_Software
             this.consultSoftwareGuideBeforeUseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importDataFiledatToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.overrideResolutionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.panel2 = new System.Windows.Forms.Panel();
             this.logPanel = new System.Windows.Forms.Panel();
             this.testWindowPanel = new System.Windows.Forms.Panel();
             this.minMaxPanel = new System.Windows.Forms.Panel();
@@ -81,6 +82,7 @@ namespace Data_Management_Software
             this.reportViewer1 = new Microsoft.Reporting.WinForms.ReportViewer();
             this.reportViewer2 = new Microsoft.Reporting.WinForms.ReportViewer();
             this.menuStrip1.SuspendLayout();
+            this.panel2.SuspendLayout();
             this.logPanel.SuspendLayout();
             this.testWindowPanel.SuspendLayout();
             this.minMaxPanel.SuspendLayout();
@@ -379,6 +381,20 @@ namespace Data_Management_Software
             this.overrideResolutionToolStripMenuItem.Text = "Override Resolution";
             this.overrideResolutionToolStripMenuItem.Click += new System.EventHandler(this.overrideResolutionToolStripMenuItem_Click);
             // 
+            // panel2
+            // 
+            this.panel2.Controls.Add(this.graphKeyPanel);
+            this.panel2.Controls.Add(this.alarmsPanel);
+            this.panel2.Controls.Add(this.minMaxPanel);
+            this.panel2.Controls.Add(this.testWindowPanel);
+            this.panel2.Controls.Add(this.logPanel);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Left;
+            this.panel2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panel2.Location = new System.Drawing.Point(0, 24);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(260, 737);
+            this.panel2.TabIndex = 1;
+            // 
             // logPanel
             // 
             this.logPanel.Controls.Add(this.logInformationPanel);
@@ -386,16 +402,11 @@ namespace Data_Management_Software
             this.logPanel.Controls.Add(this.startOfLogLabel);
             this.logPanel.Controls.Add(this.endOfLogLabel);
             this.logPanel.Controls.Add(this.totalElapsedTimeLabel);
-            this.logPanel.Controls.Add(this.testWindowPanel);
-            this.logPanel.Controls.Add(this.minMaxPanel);
-            this.logPanel.Controls.Add(this.alarmsPanel);
-            this.logPanel.Controls.Add(this.graphKeyPanel);
-            this.logPanel.Dock = System.Windows.Forms.DockStyle.Left;
-            this.logPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.logPanel.Location = new System.Drawing.Point(0, 24);
+            this.logPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.logPanel.Location = new System.Drawing.Point(0, 0);
             this.logPanel.Name = "logPanel";
-            this.logPanel.Size = new System.Drawing.Size(260, 737);
-            this.logPanel.TabIndex = 1;
+            this.logPanel.Size = new System.Drawing.Size(258, 110);
+            this.logPanel.TabIndex = 2;
             // 
             // testWindowPanel
             // 
@@ -403,37 +414,41 @@ namespace Data_Management_Software
             this.testWindowPanel.Controls.Add(this.startTimeOfTestLabel);
             this.testWindowPanel.Controls.Add(this.endTimeOfTestLabel);
             this.testWindowPanel.Controls.Add(this.testElapsedTimeLabel);
+            this.testWindowPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.testWindowPanel.Location = new System.Drawing.Point(0, 110);
             this.testWindowPanel.Name = "testWindowPanel";
-            this.testWindowPanel.Size = new System.Drawing.Size(260, 86);
-            this.testWindowPanel.TabIndex = 2;
+            this.testWindowPanel.Size = new System.Drawing.Size(258, 88);
+            this.testWindowPanel.TabIndex = 3;
             // 
             // minMaxPanel
             // 
             this.minMaxPanel.Controls.Add(this.minMaxLabel);
             this.minMaxPanel.Controls.Add(this.maxTestPressureLabel);
             this.minMaxPanel.Controls.Add(this.minTestPressureLabel);
-            this.minMaxPanel.Location = new System.Drawing.Point(0, 200);
+            this.minMaxPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.minMaxPanel.Location = new System.Drawing.Point(0, 198);
             this.minMaxPanel.Name = "minMaxPanel";
-            this.minMaxPanel.Size = new System.Drawing.Size(260, 66);
-            this.minMaxPanel.TabIndex = 3;
+            this.minMaxPanel.Size = new System.Drawing.Size(258, 68);
+            this.minMaxPanel.TabIndex = 4;
             // 
             // alarmsPanel
             // 
             this.alarmsPanel.Controls.Add(this.alarmSettingsLabel);
             this.alarmsPanel.Controls.Add(this.highAlarmLabel);
             this.alarmsPanel.Controls.Add(this.lowAlarmLabel);
-            this.alarmsPanel.Location = new System.Drawing.Point(0, 270);
+            this.alarmsPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.alarmsPanel.Location = new System.Drawing.Point(0, 266);
             this.alarmsPanel.Name = "alarmsPanel";
-            this.alarmsPanel.Size = new System.Drawing.Size(260, 66);
-            this.alarmsPanel.TabIndex = 4;
+            this.alarmsPanel.Size = new System.Drawing.Size(258, 68);
+            this.alarmsPanel.TabIndex = 5;
             // 
             // graphKeyPanel
             // 
-            this.graphKeyPanel.Location = new System.Drawing.Point(0, 344);
+            this.graphKeyPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.graphKeyPanel.Location = new System.Drawing.Point(0, 334);
             this.graphKeyPanel.Name = "graphKeyPanel";
-            this.graphKeyPanel.Size = new System.Drawing.Size(260, 170);
-            this.graphKeyPanel.TabIndex = 5;
+            this.graphKeyPanel.Size = new System.Drawing.Size(258, 401);
+            this.graphKeyPanel.TabIndex = 6;
             // 
             // chartPanel
             // 
@@ -447,7 +462,7 @@ namespace Data_Management_Software
             this.chartPanel.Location = new System.Drawing.Point(260, 24);
             this.chartPanel.Name = "chartPanel";
             this.chartPanel.Size = new System.Drawing.Size(1004, 737);
-            this.chartPanel.TabIndex = 6;
+            this.chartPanel.TabIndex = 7;
             // 
             // logInformationPanel
             // 
@@ -455,7 +470,7 @@ namespace Data_Management_Software
             this.logInformationPanel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.logInformationPanel.Location = new System.Drawing.Point(6, 6);
             this.logInformationPanel.Name = "logInformationPanel";
-            this.logInformationPanel.TabIndex = 7;
+            this.logInformationPanel.TabIndex = 8;
             this.logInformationPanel.Text = "Log";
             // 
             // dateOfTestLabel
@@ -464,8 +479,8 @@ namespace Data_Management_Software
             this.dateOfTestLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.dateOfTestLabel.Location = new System.Drawing.Point(6, 26);
             this.dateOfTestLabel.Name = "dateOfTestLabel";
-            this.dateOfTestLabel.TabIndex = 8;
-            this.dateOfTestLabel.Text = "Test Date:";
+            this.dateOfTestLabel.TabIndex = 9;
+            this.dateOfTestLabel.Text = "";
             // 
             // startOfLogLabel
             // 
@@ -473,8 +488,8 @@ namespace Data_Management_Software
             this.startOfLogLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.startOfLogLabel.Location = new System.Drawing.Point(6, 46);
             this.startOfLogLabel.Name = "startOfLogLabel";
-            this.startOfLogLabel.TabIndex = 9;
-            this.startOfLogLabel.Text = "Start:";
+            this.startOfLogLabel.TabIndex = 10;
+            this.startOfLogLabel.Text = "";
             // 
             // endOfLogLabel
             // 
@@ -482,8 +497,8 @@ namespace Data_Management_Software
             this.endOfLogLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.endOfLogLabel.Location = new System.Drawing.Point(6, 66);
             this.endOfLogLabel.Name = "endOfLogLabel";
-            this.endOfLogLabel.TabIndex = 10;
-            this.endOfLogLabel.Text = "End:";
+            this.endOfLogLabel.TabIndex = 11;
+            this.endOfLogLabel.Text = "";
             // 
             // totalElapsedTimeLabel
             // 
@@ -491,8 +506,8 @@ namespace Data_Management_Software
             this.totalElapsedTimeLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.totalElapsedTimeLabel.Location = new System.Drawing.Point(6, 86);
             this.totalElapsedTimeLabel.Name = "totalElapsedTimeLabel";
-            this.totalElapsedTimeLabel.TabIndex = 11;
-            this.totalElapsedTimeLabel.Text = "Total Elapsed Time:";
+            this.totalElapsedTimeLabel.TabIndex = 12;
+            this.totalElapsedTimeLabel.Text = "";
             // 
             // label1
             // 
@@ -500,7 +515,7 @@ namespace Data_Management_Software
             this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label1.Location = new System.Drawing.Point(6, 4);
             this.label1.Name = "label1";
-            this.label1.TabIndex = 12;
+            this.label1.TabIndex = 13;
             this.label1.Text = "Test Window";
             // 
             // startTimeOfTestLabel
@@ -509,8 +524,8 @@ namespace Data_Management_Software
             this.startTimeOfTestLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.startTimeOfTestLabel.Location = new System.Drawing.Point(6, 24);
             this.startTimeOfTestLabel.Name = "startTimeOfTestLabel";
-            this.startTimeOfTestLabel.TabIndex = 13;
-            this.startTimeOfTestLabel.Text = "Start:";
+            this.startTimeOfTestLabel.TabIndex = 14;
+            this.startTimeOfTestLabel.Text = "";
             // 
             // endTimeOfTestLabel
             // 
@@ -518,8 +533,8 @@ namespace Data_Management_Software
             this.endTimeOfTestLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.endTimeOfTestLabel.Location = new System.Drawing.Point(6, 44);
             this.endTimeOfTestLabel.Name = "endTimeOfTestLabel";
-            this.endTimeOfTestLabel.TabIndex = 14;
-            this.endTimeOfTestLabel.Text = "End:";
+            this.endTimeOfTestLabel.TabIndex = 15;
+            this.endTimeOfTestLabel.Text = "";
             // 
             // testElapsedTimeLabel
             // 
@@ -527,8 +542,8 @@ namespace Data_Management_Software
             this.testElapsedTimeLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.testElapsedTimeLabel.Location = new System.Drawing.Point(6, 64);
             this.testElapsedTimeLabel.Name = "testElapsedTimeLabel";
-            this.testElapsedTimeLabel.TabIndex = 15;
-            this.testElapsedTimeLabel.Text = "Elapsed Time:";
+            this.testElapsedTimeLabel.TabIndex = 16;
+            this.testElapsedTimeLabel.Text = "";
             // 
             // minMaxLabel
             // 
@@ -536,7 +551,7 @@ namespace Data_Management_Software
             this.minMaxLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.minMaxLabel.Location = new System.Drawing.Point(6, 4);
             this.minMaxLabel.Name = "minMaxLabel";
-            this.minMaxLabel.TabIndex = 16;
+            this.minMaxLabel.TabIndex = 17;
             this.minMaxLabel.Text = "Min Max During Test";
             // 
             // maxTestPressureLabel
@@ -545,8 +560,8 @@ namespace Data_Management_Software
             this.maxTestPressureLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.maxTestPressureLabel.Location = new System.Drawing.Point(6, 24);
             this.maxTestPressureLabel.Name = "maxTestPressureLabel";
-            this.maxTestPressureLabel.TabIndex = 17;
-            this.maxTestPressureLabel.Text = "Maximum:";
+            this.maxTestPressureLabel.TabIndex = 18;
+            this.maxTestPressureLabel.Text = "";
             // 
             // minTestPressureLabel
             // 
@@ -554,8 +569,8 @@ namespace Data_Management_Software
             this.minTestPressureLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.minTestPressureLabel.Location = new System.Drawing.Point(6, 44);
             this.minTestPressureLabel.Name = "minTestPressureLabel";
-            this.minTestPressureLabel.TabIndex = 18;
-            this.minTestPressureLabel.Text = "Minimum:";
+            this.minTestPressureLabel.TabIndex = 19;
+            this.minTestPressureLabel.Text = "";
             // 
             // alarmSettingsLabel
             // 
@@ -563,7 +578,7 @@ namespace Data_Management_Software
             this.alarmSettingsLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.alarmSettingsLabel.Location = new System.Drawing.Point(6, 4);
             this.alarmSettingsLabel.Name = "alarmSettingsLabel";
-            this.alarmSettingsLabel.TabIndex = 19;
+            this.alarmSettingsLabel.TabIndex = 20;
             this.alarmSettingsLabel.Text = "Alarm Settings";
             // 
             // highAlarmLabel
@@ -572,8 +587,8 @@ namespace Data_Management_Software
             this.highAlarmLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.highAlarmLabel.Location = new System.Drawing.Point(6, 24);
             this.highAlarmLabel.Name = "highAlarmLabel";
-            this.highAlarmLabel.TabIndex = 20;
-            this.highAlarmLabel.Text = "High:";
+            this.highAlarmLabel.TabIndex = 21;
+            this.highAlarmLabel.Text = "";
             // 
             // lowAlarmLabel
             // 
@@ -581,8 +596,8 @@ namespace Data_Management_Software
             this.lowAlarmLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lowAlarmLabel.Location = new System.Drawing.Point(6, 44);
             this.lowAlarmLabel.Name = "lowAlarmLabel";
-            this.lowAlarmLabel.TabIndex = 21;
-            this.lowAlarmLabel.Text = "Low:";
+            this.lowAlarmLabel.TabIndex = 22;
+            this.lowAlarmLabel.Text = "";
             // 
             // clientJobLabel
             // 
@@ -590,7 +605,7 @@ namespace Data_Management_Software
             this.clientJobLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.clientJobLabel.Location = new System.Drawing.Point(6, 4);
             this.clientJobLabel.Name = "clientJobLabel";
-            this.clientJobLabel.TabIndex = 22;
+            this.clientJobLabel.TabIndex = 23;
             this.clientJobLabel.Text = "";
             // 
             // sourceFileLabel
@@ -599,8 +614,8 @@ namespace Data_Management_Software
             this.sourceFileLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.sourceFileLabel.Location = new System.Drawing.Point(6, 30);
             this.sourceFileLabel.Name = "sourceFileLabel";
-            this.sourceFileLabel.TabIndex = 23;
-            this.sourceFileLabel.Text = "Session:";
+            this.sourceFileLabel.TabIndex = 24;
+            this.sourceFileLabel.Text = "";
             // 
             // makeModelSerialNumberLabel
             // 
@@ -608,8 +623,8 @@ namespace Data_Management_Software
             this.makeModelSerialNumberLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.makeModelSerialNumberLabel.Location = new System.Drawing.Point(6, 50);
             this.makeModelSerialNumberLabel.Name = "makeModelSerialNumberLabel";
-            this.makeModelSerialNumberLabel.TabIndex = 24;
-            this.makeModelSerialNumberLabel.Text = "Logger:";
+            this.makeModelSerialNumberLabel.TabIndex = 25;
+            this.makeModelSerialNumberLabel.Text = "";
             // 
             // rangeLabel
             // 
@@ -617,8 +632,8 @@ namespace Data_Management_Software
             this.rangeLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.rangeLabel.Location = new System.Drawing.Point(6, 70);
             this.rangeLabel.Name = "rangeLabel";
-            this.rangeLabel.TabIndex = 25;
-            this.rangeLabel.Text = "Range:";
+            this.rangeLabel.TabIndex = 26;
+            this.rangeLabel.Text = "";
             // 
             // TagInfoLabel
             // 
@@ -626,7 +641,7 @@ namespace Data_Management_Software
             this.TagInfoLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.TagInfoLabel.Location = new System.Drawing.Point(6, 90);
             this.TagInfoLabel.Name = "TagInfoLabel";
-            this.TagInfoLabel.TabIndex = 26;
+            this.TagInfoLabel.TabIndex = 27;
             this.TagInfoLabel.Text = "";
             // 
             // pressureTemperatureChart
@@ -639,7 +654,7 @@ namespace Data_Management_Software
             this.pressureTemperatureChart.Location = new System.Drawing.Point(0, 112);
             this.pressureTemperatureChart.Name = "pressureTemperatureChart";
             this.pressureTemperatureChart.Size = new System.Drawing.Size(1004, 625);
-            this.pressureTemperatureChart.TabIndex = 27;
+            this.pressureTemperatureChart.TabIndex = 28;
             this.pressureTemperatureChart.Text = "pressureTemperatureChart";
             this.pressureTemperatureChart.AnnotationPositionChanged += new System.EventHandler(this.deselectWhenAnnotationHasBeenMoved);
             this.pressureTemperatureChart.MouseClick += new System.Windows.Forms.MouseEventHandler(this.manageMouseClick);
@@ -653,7 +668,7 @@ namespace Data_Management_Software
             this.reportViewer1.Name = "reportViewer1";
             this.reportViewer1.ServerReport.BearerToken = null;
             this.reportViewer1.Size = new System.Drawing.Size(396, 246);
-            this.reportViewer1.TabIndex = 28;
+            this.reportViewer1.TabIndex = 29;
             this.reportViewer1.Visible = false;
             // 
             // reportViewer2
@@ -662,7 +677,7 @@ namespace Data_Management_Software
             this.reportViewer2.Name = "reportViewer2";
             this.reportViewer2.ServerReport.BearerToken = null;
             this.reportViewer2.Size = new System.Drawing.Size(396, 246);
-            this.reportViewer2.TabIndex = 29;
+            this.reportViewer2.TabIndex = 30;
             this.reportViewer2.Visible = false;
             // 
             // GraphWindowForm
@@ -673,7 +688,7 @@ namespace Data_Management_Software
             this.Controls.Add(this.chartPanel);
             this.Controls.Add(this.reportViewer2);
             this.Controls.Add(this.reportViewer1);
-            this.Controls.Add(this.logPanel);
+            this.Controls.Add(this.panel2);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "GraphWindowForm";
@@ -694,6 +709,8 @@ namespace Data_Management_Software
             this.testWindowPanel.PerformLayout();
             this.logPanel.ResumeLayout(false);
             this.logPanel.PerformLayout();
+            this.panel2.ResumeLayout(false);
+            this.panel2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pressureTemperatureChart)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -154,7 +154,7 @@ namespace Data_Management_Software
 
             // Only the file name without its folder and up to the first '.' is shown. For example,
             // "C:\\logs\\run1.v2.dat" gives "run1".
-            string[] splitString = inputSourceFileName.Split('\\');
+            string[] splitString = inputSourceFileName.Split('\\', '/');
             string[] splitFilenameString = splitString.Last().Split('.');
 
             // An untagged run is labelled by its session file. A tagged run shows its tags and
@@ -303,7 +303,7 @@ namespace Data_Management_Software
             // empty, the label holds a single space.
             clientJobLabel.Text = jobInfoFormObject.clientNameComboBox.Text.Trim() + " " + jobInfoFormObject.projectTitleComboBox.Text.Trim();
 
-            string[] splitString = inputSourceFileName.Split('\\');
+            string[] splitString = inputSourceFileName.Split('\\', '/');
             string[] splitFilenameString = splitString.Last().Split('.');
 
             if (loggingRun.Tag == "")

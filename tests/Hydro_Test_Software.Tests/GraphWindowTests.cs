@@ -21,7 +21,7 @@ namespace Hydro_Test_Software.Tests
 
         static GraphWindowForm Open(Logging_Run run)
         {
-            var form = new GraphWindowForm(run, "run1.dat");
+            var form = new GraphWindowForm(run, Path.Combine(Path.GetTempPath(), "run1.dat"));
             form.Show();
             Application.DoEvents();
             return form;
@@ -32,32 +32,27 @@ namespace Hydro_Test_Software.Tests
         static Annotation Line(GraphWindowForm form, string name) =>
             form.pressureTemperatureChart.Annotations.Single(a => a.Name == name);
 
-        // Moves an annotation as the chart does on a drag: AnnotationPositionChanging with the
-        // proposed place, the annotation moved to the place the handlers leave in the arguments,
-        // then AnnotationPositionChanged; both raised by the annotation.
-        static void Drag(GraphWindowForm form, Annotation annotation, double x, double y)
+        // The chart's mouse, as the pointer drives it: press, move, release, hover or wheel at a pixel.
+        static void Mouse(Chart chart, string what, int x, int y, int delta = 0) =>
+            typeof(Control).GetMethod("OnMouse" + what, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, delta) });
+
+        static int PixelX(GraphWindowForm form, double x) => (int)Math.Round(form.pressureTemperatureChartArea.AxisX.ValueToPixelPosition(x));
+        static int PixelY(GraphWindowForm form, double y) => (int)Math.Round(form.pressureTemperatureChartArea.AxisY.ValueToPixelPosition(y));
+
+        // Drags a line with the mouse to the pixel of the value given (X for a vertical line, Y
+        // for a horizontal one); the chart raises AnnotationPositionChanging and Changed.
+        static void Drag(GraphWindowForm form, Annotation line, double to)
         {
             Chart chart = form.pressureTemperatureChart;
-            var args = new AnnotationPositionChangingEventArgs { Annotation = annotation, NewLocationX = x, NewLocationY = y };
-            Raise(chart, "AnnotationPositionChanging", annotation, args);
-            annotation.X = args.NewLocationX;
-            annotation.Y = args.NewLocationY;
-            Raise(chart, "AnnotationPositionChanged", annotation, EventArgs.Empty);
+            bool vertical = line is VerticalLineAnnotation;
+            int x = vertical ? PixelX(form, line.X) : PixelX(form, SampleTime(4)), y = vertical ? PixelY(form, 110) : PixelY(form, double.IsNaN(line.Y) ? line.AnchorDataPoint.YValues[0] : line.Y);
+            Mouse(chart, "Down", x, y);
+            Mouse(chart, "Move", vertical ? PixelX(form, to) : x, vertical ? y : PixelY(form, to));
+            Mouse(chart, "Up", vertical ? PixelX(form, to) : x, vertical ? y : PixelY(form, to));
         }
 
-        static void Raise(Chart chart, string eventName, object sender, EventArgs args)
-        {
-            for (Type t = chart.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(eventName, BindingFlags.Instance | BindingFlags.NonPublic);
-                if (field != null)
-                {
-                    ((Delegate)field.GetValue(chart))?.DynamicInvoke(sender, args);
-                    return;
-                }
-            }
-            throw new MissingFieldException(eventName);
-        }
+        static string Time(double x) => DateTime.FromOADate(x).ToLongTimeString();
 
         static double SampleTime(int i) => Start.AddSeconds(10 * i).ToOADate();
 
@@ -98,38 +93,71 @@ namespace Hydro_Test_Software.Tests
             {
                 Annotation start = Line(form, "Start"), end = Line(form, "End");
 
-                Drag(form, end, SampleTime(5), end.Y);
-                Assert.Equal("End: " + Start.AddSeconds(50).ToLongTimeString(), form.endTimeOfTestLabel.Text);
-                Assert.Equal("Elapsed Time: 0:00:50", form.testElapsedTimeLabel.Text);
+                Drag(form, end, SampleTime(5) + 3 / 86400.0);
+                Assert.InRange(end.X, SampleTime(5), SampleTime(6));
+                Assert.Equal("End: " + Time(end.X), form.endTimeOfTestLabel.Text);
+                Assert.StartsWith("Elapsed Time: 0:00:5", form.testElapsedTimeLabel.Text);
                 Assert.Equal("Maximum: 105.0 PSI", form.maxTestPressureLabel.Text);
 
-                Drag(form, start, SampleTime(2), start.Y);
-                Assert.Equal("Start: " + Start.AddSeconds(20).ToLongTimeString(), form.startTimeOfTestLabel.Text);
+                Drag(form, start, SampleTime(2) - 3 / 86400.0);
+                double startX = start.X;
+                Assert.InRange(startX, SampleTime(1), SampleTime(2));
+                Assert.Equal("Start: " + Time(startX), form.startTimeOfTestLabel.Text);
                 Assert.Equal("Minimum: 102.0 PSI", form.minTestPressureLabel.Text);
 
-                // A start dragged past the end snaps back to where it was.
-                Drag(form, start, SampleTime(8), start.Y);
-                Assert.Equal(SampleTime(2), start.X);
+                // A start dragged past the end snaps back to where it was, and so do its labels.
+                Drag(form, start, SampleTime(8));
+                Assert.Equal(startX, start.X);
                 Assert.True(start.Visible);
-                Assert.Equal("Start: " + Start.AddSeconds(20).ToLongTimeString(), form.startTimeOfTestLabel.Text);
-                Assert.Equal("Elapsed Time: 0:00:30", form.testElapsedTimeLabel.Text);
+                Assert.Equal("Start: " + Time(startX), form.startTimeOfTestLabel.Text);
+                Assert.StartsWith("Elapsed Time: 0:00:3", form.testElapsedTimeLabel.Text);
                 Assert.Equal("Minimum: 102.0 PSI", form.minTestPressureLabel.Text);
 
                 Annotation high = Line(form, "High");
-                Drag(form, high, high.X, 120.04);
-                Assert.Equal("High: 120.0 PSI", form.highAlarmLabel.Text);
-                Assert.Equal(120.0, form.HiAlarmValue);
+                Drag(form, high, 120);
+                Assert.InRange(form.HiAlarmValue, 119.5, 120.5);
+                Assert.Equal("High: " + form.HiAlarmValue.ToString("F1") + " PSI", form.highAlarmLabel.Text);
 
                 // The high alarm cannot pass below the low one.
-                Drag(form, high, high.X, 80);
-                Assert.Equal(120.0, high.Y);
-                Assert.Equal(120.0, form.HiAlarmValue);
-                Assert.Equal("High: 120.0 PSI", form.highAlarmLabel.Text);
+                Drag(form, high, 80);
+                Assert.Equal(form.HiAlarmValue, high.Y);
+                Assert.InRange(high.Y, 119.5, 120.5);
+                Assert.Equal("High: " + form.HiAlarmValue.ToString("F1") + " PSI", form.highAlarmLabel.Text);
                 // Closing a changed window asks whether to save first (not under test here).
                 form.fileMayHaveChanged = false;
                 form.Close();
             }
         }
+
+        [Fact]
+        public void TheWheelZoomsAtThePointerAndHoveringAPointShowsItsTimeAndValue()
+        {
+            using (GraphWindowForm form = Open(PressureRun()))
+            {
+                Chart chart = form.pressureTemperatureChart;
+                Axis x = form.pressureTemperatureChartArea.AxisX, y = form.pressureTemperatureChartArea.AxisY;
+                double xMin = x.ScaleView.ViewMinimum, xMax = x.ScaleView.ViewMaximum, yMin = y.ScaleView.ViewMinimum, yMax = y.ScaleView.ViewMaximum;
+                int px = PixelX(form, SampleTime(4)), py = PixelY(form, 104);
+                double atX = x.PixelPositionToValue(px), atY = y.PixelPositionToValue(py);
+
+                Mouse(chart, "Wheel", px, py, 120);
+                Assert.Equal(atX - (xMax - xMin) / 4, x.ScaleView.ViewMinimum, 9);
+                Assert.Equal(atX + (xMax - xMin) / 4, x.ScaleView.ViewMaximum, 9);
+                Assert.Equal(atY - (yMax - yMin) / 4, y.ScaleView.ViewMinimum, 9);
+                Mouse(chart, "Wheel", px, py, -120);
+                Assert.Equal(new[] { xMin, xMax, yMin, yMax }, new[] { x.ScaleView.ViewMinimum, x.ScaleView.ViewMaximum, y.ScaleView.ViewMinimum, y.ScaleView.ViewMaximum });
+
+                // The tooltip is Mono's: its window carries the text shown.
+                Mouse(chart, "Move", PixelX(form, SampleTime(4)), PixelY(form, 104));
+                Control tip = Field<Control>(Field<ToolTip>(form, "tooltip"), "tooltip_window");
+                Assert.True(tip.Visible);
+                Assert.Equal(Time(SampleTime(4)) + " 104 PSI", tip.Text);
+                form.Close();
+            }
+        }
+
+        static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
         [Fact]
         public void MenusShowAndHidePointsTickMarksTestWindowAndAlarms()
@@ -150,7 +178,7 @@ namespace Hydro_Test_Software.Tests
                 Assert.Equal("Hide tick marks", tickMarks.Text);
                 Assert.True(form.pressureTemperatureChartArea.AxisY.MinorTickMark.Enabled);
 
-                Drag(form, Line(form, "End"), SampleTime(4), 0);
+                Drag(form, Line(form, "End"), SampleTime(4) + 3 / 86400.0);
                 form.showTestWindowToolStripMenuItem.PerformClick();
                 Assert.Equal("Show", form.showTestWindowToolStripMenuItem.Text);
                 Assert.False(form.testWindowPanel.Visible || Line(form, "Start").Visible || Line(form, "End").Visible);
