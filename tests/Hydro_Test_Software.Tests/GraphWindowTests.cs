@@ -99,6 +99,13 @@ namespace Hydro_Test_Software.Tests
                 Assert.StartsWith("Elapsed Time: 0:00:5", form.testElapsedTimeLabel.Text);
                 Assert.Equal("Maximum: 105.0 PSI", form.maxTestPressureLabel.Text);
 
+                // An end dragged past the right of the plot snaps to the last sample.
+                Drag(form, end, SampleTime(12));
+                Assert.Equal(SampleTime(9), end.X);
+                Assert.Equal("End: " + Time(SampleTime(9)), form.endTimeOfTestLabel.Text);
+                Assert.Equal("Maximum: 109.0 PSI", form.maxTestPressureLabel.Text);
+                Drag(form, end, SampleTime(5) + 3 / 86400.0);
+
                 Drag(form, start, SampleTime(2) - 3 / 86400.0);
                 double startX = start.X;
                 Assert.InRange(startX, SampleTime(1), SampleTime(2));
