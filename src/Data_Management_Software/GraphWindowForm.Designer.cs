@@ -1,7 +1,3 @@
-using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Microsoft.Reporting.WinForms;
-
 namespace Data_Management_Software
 {
     partial class GraphWindowForm
