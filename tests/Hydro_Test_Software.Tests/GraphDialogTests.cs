@@ -30,6 +30,7 @@ namespace Hydro_Test_Software.Tests
             CloseAll();
             home.Dispose();
             DataLoggingHomePage.overridePressureResolution = DataLoggingHomePage.overrideTemperatureResolution = -99;
+            Directory.Delete(dir, true);
         }
 
         // 40 samples 10 s apart from 10:00:00, pressure 100 to 139 psi, alarms 50 and 180 psi.
