@@ -21,11 +21,6 @@ namespace Data_Management_Software
 
         private void okButton_Click(object sender, EventArgs e)
         {
-            if (endDateTimePicker.Value < startDateTimePicker.Value)
-            {
-                MessageBox.Show("The end of the test must not be before its start");
-                return;
-            }
             DialogResult = DialogResult.OK;
         }
     }
