@@ -19,7 +19,7 @@ fi
 
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 out=$(mktemp)
-LD_PRELOAD=$PWD/stubs/Gauge/bin/libmodemlines.so MONO_IOMAP=all mono "$runner" tests/Hydro_Test_Software.Tests/bin/Debug/net48/Hydro_Test_Software.Tests.dll \
+LD_PRELOAD=$PWD/stubs/Gauge/bin/libmodemlines.so MONO_IOMAP=all timeout 1800 mono "$runner" tests/Hydro_Test_Software.Tests/bin/Debug/net48/Hydro_Test_Software.Tests.dll \
   -noshadow -parallel none -nologo 2>&1 | tee "$out"
 [ -n "$started" ] && kill "$started" 2>/dev/null
 
