@@ -471,7 +471,7 @@ namespace Data_Management_Software
                ContextMenuStrip noteRightClickDropDownMenu = new ContextMenuStrip();
                noteRightClickDropDownMenu.Items.Add(editNote);
                noteRightClickDropDownMenu.Items.Add(deleteNote);
-               noteRightClickDropDownMenu.Show(this, new System.Drawing.Point(e.X, e.Y));
+               noteRightClickDropDownMenu.Show(pressureTemperatureChart, new System.Drawing.Point(e.X, e.Y));
             }
             catch
             {
