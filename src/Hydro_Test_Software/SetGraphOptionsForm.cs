@@ -1,19 +1,21 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Data_Management_Software;
-using Hydro_Test_Software;
-using Serial_Port_Example;
 
 namespace Hydro_Test_Software
 {
-    // Placeholder: declares what the program's code uses; not yet a working form.
+    /// <summary>
+    /// The paper size of the graph page: A4 unless A3 is chosen.
+    /// </summary>
     public partial class SetGraphOptionsForm : Form
     {
-        public System.Windows.Forms.RadioButton A4RadioButton = new System.Windows.Forms.RadioButton();
-        public System.Windows.Forms.RadioButton A3RadioButton = new System.Windows.Forms.RadioButton();
-        public SetGraphOptionsForm() { }
+        public SetGraphOptionsForm()
+        {
+            InitializeComponent();
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
     }
 }
