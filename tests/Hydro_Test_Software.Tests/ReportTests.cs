@@ -111,13 +111,15 @@ namespace Hydro_Test_Software.Tests
         {
             string text = null;
             Open(Dat("run", Samples(5, 1)),
-                Step<GraphWindowForm>(w =>
+                Step<GraphWindowForm>(w => Handler(w, "customerInfoToolStripMenuItem_Click")),
+                Step<SetJobInfoForm>(f =>
                 {
-                    w.jobInfoFormObject.clientNameComboBox.Text = "Northern Water";
-                    w.jobInfoFormObject.projectTitleComboBox.Text = "Main 7";
-                    w.jobInfoFormObject.PO_TextBox.Text = "PO-4411";
-                    Handler(w, "previewCoverSheetToolStripMenuItem_Click");
+                    f.clientNameComboBox.Text = "Northern Water";
+                    f.projectTitleComboBox.Text = "Main 7";
+                    f.PO_TextBox.Text = "PO-4411";
+                    Click(f, "okButton");
                 }),
+                Step<GraphWindowForm>(w => Handler(w, "previewCoverSheetToolStripMenuItem_Click")),
                 Step<PreviewCoverSheetForm>(f => { text = ViewerText(f); f.Close(); }),
                 Step<GraphWindowForm>(CloseWindow));
 
@@ -358,8 +360,13 @@ namespace Hydro_Test_Software.Tests
                 Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && step.FormType.IsInstanceOfType(f));
                 if (form == null || !step.Ready(form)) return;
                 next++;
-                try { step.Act(form); }
-                catch (Exception exception) { failure = exception; }
+                // Posted, so that a step which opens a modal form leaves this tick free to run the
+                // next steps.
+                form.BeginInvoke((Action)(() =>
+                {
+                    try { step.Act(form); }
+                    catch (Exception exception) { failure = failure ?? exception; }
+                }));
             };
             timer.Start();
             try { start(); }
