@@ -325,7 +325,8 @@ namespace Data_Management_Software
                 sourceDocument = new iTextSharp.text.Document();
                 // FileMode.Create overwrites any earlier file with this name, so each preview
                 // starts from an empty document.
-                pdfCopyProvider = new PdfCopy(sourceDocument, new FileStream(fileName, FileMode.Create));
+                FileStream mergedFileStream = new FileStream(fileName, FileMode.Create);
+                pdfCopyProvider = new PdfCopy(sourceDocument, mergedFileStream);
                 sourceDocument.Open();
 
                 int totalPageCount = 0;
@@ -375,10 +376,12 @@ namespace Data_Management_Software
                     }
                 }
                 sourceDocument.Close();
+                // iTextSharp leaves the stream open, so it is closed here.
+                mergedFileStream.Close();
 
-                // The footer is added only after sourceDocument is closed, because only then is
-                // the merged file complete on disk. The same path is passed as both source and
-                // target.
+                // The footer is added only after sourceDocument and its stream are closed, because
+                // only then is the merged file complete on disk and free to rewrite. The same path
+                // is passed as both source and target.
                 AddFooter(fileName, fileName);
 
             }

@@ -292,7 +292,8 @@ namespace Data_Management_Software
                 try
                 {
                     sourceDocument = new iTextSharp.text.Document();
-                    pdfCopyProvider = new iTextSharp.text.pdf.PdfCopy(sourceDocument, new System.IO.FileStream(outMergeFile, FileMode.Create));
+                    System.IO.FileStream mergedFileStream = new System.IO.FileStream(outMergeFile, FileMode.Create);
+                    pdfCopyProvider = new iTextSharp.text.pdf.PdfCopy(sourceDocument, mergedFileStream);
                     sourceDocument.Open();
 
                     int totalPageCount = 0;
@@ -349,9 +350,11 @@ namespace Data_Management_Software
 
                     }
                     sourceDocument.Close();
+                    // iTextSharp leaves the stream open, so it is closed here.
+                    mergedFileStream.Close();
                     // The merged file is stamped in place. This works because AddFooter reads the
                     // whole input into memory before writing fileOut, and because sourceDocument
-                    // is closed first so the file on disk is complete.
+                    // and its stream are closed first so the file on disk is complete.
                     AddFooter(outMergeFile, outMergeFile);
 
 

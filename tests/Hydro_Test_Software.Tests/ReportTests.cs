@@ -73,8 +73,7 @@ namespace Hydro_Test_Software.Tests
                 Dialog(ChooseFile(importPath, "Open")),
                 Step<GraphWindowForm>(w => w.importedLoggingRuns.Count == 1, w => Handler(w, "viewToolStripMenuItem_Click")),
                 Step<PreviewPointsForm>(f => { text = ViewerText(f); f.Close(); }),
-                Step<GraphWindowForm>(w => w.importedLoggingRuns.Count == 1, CloseWindow),
-                Step<GraphWindowForm>(CloseWindow));
+                Step<GraphWindowForm>(w => w.importedLoggingRuns.Count == 1, CloseWindow));
 
             Assert.StartsWith("MultiLoggerPointsReport", text);
             List<string[]> headings = Rows(text, "ColumnHeadingsSubreport: ColumnHeadings");
@@ -165,17 +164,19 @@ namespace Hydro_Test_Software.Tests
             string testDate = null;
             Guid reportNumber = Guid.Empty;
             Open(Dat("run", Samples(20, 3)),
-                Step<GraphWindowForm>(w =>
+                Step<GraphWindowForm>(w => Handler(w, "optionsToolStripMenuItem_Click")),
+                Step<SetReportOptionsForm>(f =>
                 {
-                    SetReportOptionsForm options = w.reportOptionsFormObject;
-                    options.printReducedDataRadioButton.Checked = true;
-                    options.dataReductionComboBox.SelectedItem = "5";
-                    Row(options, "Sign Off Sheet").excludeCheckBox.Checked = true;
+                    f.printReducedDataRadioButton.Checked = true;
+                    f.dataReductionComboBox.SelectedItem = "5";
+                    Row(f, "Sign Off Sheet").excludeCheckBox.Checked = true;
                     // The graph moves up to just after the cover sheet.
-                    for (int i = 0; i < 3; i++) Click(Row(options, "Graph"), "upButton");
-                    w.graphOptionsFormObject.A3RadioButton.Checked = true;
-                    Handler(w, "addFileToolStripMenuItem_Click");
+                    for (int i = 0; i < 3; i++) Click(Row(f, "Graph"), "upButton");
+                    Click(f, "okButton");
                 }),
+                Step<GraphWindowForm>(w => Handler(w, "optionsToolStripMenuItem1_Click")),
+                Step<SetGraphOptionsForm>(f => { f.A3RadioButton.Checked = true; Click(f, "okButton"); }),
+                Step<GraphWindowForm>(w => Handler(w, "addFileToolStripMenuItem_Click")),
                 Step<AddAttachmentForm>(f => Click(f, "addButton")),
                 Dialog(ChooseFile(attachment, "Open")),
                 Step<AddAttachmentForm>(f => Click(f, "doneButton")),
@@ -217,13 +218,15 @@ namespace Hydro_Test_Software.Tests
             {
                 string dat = Dat("run", Samples(5, 1));
                 Open(dat,
-                    Step<GraphWindowForm>(w =>
+                    Step<GraphWindowForm>(w => Handler(w, "optionsToolStripMenuItem_Click")),
+                    Step<SetReportOptionsForm>(f =>
                     {
-                        Click(Row(w.reportOptionsFormObject, "Cover Sheet"), "downButton");
-                        Row(w.reportOptionsFormObject, "Notes").excludeCheckBox.Checked = true;
-                        Click(w.reportOptionsFormObject, "saveAsDefaultButton");
+                        Click(Row(f, "Cover Sheet"), "downButton");
+                        Row(f, "Notes").excludeCheckBox.Checked = true;
+                        Click(f, "saveAsDefaultButton");
                     }),
                     Message(f => { message = MessageText(f); f.Close(); }),
+                    Step<SetReportOptionsForm>(f => Click(f, "okButton")),
                     Step<GraphWindowForm>(CloseWindow));
                 Open(dat,
                     Step<GraphWindowForm>(w =>
@@ -353,7 +356,8 @@ namespace Hydro_Test_Software.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                if (failure == null && DateTime.Now > deadline) failure = new TimeoutException("Step " + next + " never found its form");
+                if (failure == null && DateTime.Now > deadline) failure = new TimeoutException("Step " + next + " never found its form; open: " +
+                    string.Join(", ", Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.GetType().Name == "MessageBoxForm" ? MessageText(f) : f.GetType().Name)));
                 if (failure != null) { CloseAll(); return; }
                 if (next >= steps.Length) return;
                 DriveStep step = steps[next];
@@ -370,7 +374,7 @@ namespace Hydro_Test_Software.Tests
             };
             timer.Start();
             try { start(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            finally { timer.Stop(); timer.Dispose(); CloseAll(); }
             if (failure != null) throw new Exception("Step " + next + " failed", failure);
             Assert.Equal(steps.Length, next);
         }

@@ -150,41 +150,34 @@ namespace Microsoft.Reporting.WinForms
                 PdfWriter writer = PdfWriter.GetInstance(document, stream);
                 document.Open();
                 document.Add(new Paragraph(definition.Name, FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 14)));
-                var parameterTable = new PdfPTable(4) { WidthPercentage = 100 };
-                foreach (string name in definition.Parameters)
-                {
-                    parameterTable.AddCell(Cell(name));
-                    parameterTable.AddCell(Cell(parameterValues.TryGetValue(name, out string value) ? value : ""));
-                }
-                parameterTable.CompleteRow();
-                if (definition.Parameters.Count > 0) document.Add(parameterTable);
+                document.Add(Line(definition.Parameters.Select(name => name + ": " + (parameterValues.TryGetValue(name, out string value) ? value : ""))));
+                // Images are drawn last, filling the rest of the page.
+                var images = new List<byte[]>();
                 foreach (Section section in Sections(definition, DataSources))
                 {
-                    document.Add(new Paragraph(section.Title, FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 10)));
+                    document.Add(new Paragraph(section.Title, FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 9)));
                     if (section.Rows == null)
                     {
-                        document.Add(new Paragraph(section.Message, FontFactory.GetFont(FontFactory.HELVETICA, 9)));
+                        document.Add(Line(new[] { section.Message }));
+                        continue;
+                    }
+                    images.AddRange(section.Rows.SelectMany(row => row.OfType<byte[]>()));
+                    if (!section.Listed)
+                    {
+                        document.Add(Line(section.Rows.SelectMany(row => row.Select((value, i) => section.Fields[i] + ": " + Shown(value)))));
                         continue;
                     }
                     var table = new PdfPTable(section.Fields.Count) { WidthPercentage = 100, HeaderRows = 1 };
                     foreach (string field in section.Fields) table.AddCell(Cell(field));
                     foreach (object[] row in section.Rows)
-                    {
-                        foreach (object value in row)
-                        {
-                            if (value is byte[] bytes)
-                            {
-                                Image image = Image.GetInstance(bytes);
-                                image.ScaleToFit(document.PageSize.Width - 80, Math.Max(writer.GetVerticalPosition(true) - document.BottomMargin - 40, 100));
-                                table.AddCell(new PdfPCell(image) { Padding = 2 });
-                            }
-                            else
-                            {
-                                table.AddCell(Cell(Convert.ToString(value)));
-                            }
-                        }
-                    }
+                        foreach (object value in row) table.AddCell(Cell(Shown(value)));
                     document.Add(table);
+                }
+                foreach (byte[] bytes in images)
+                {
+                    Image image = Image.GetInstance(bytes);
+                    image.ScaleToFit(document.PageSize.Width - document.LeftMargin - document.RightMargin, Math.Max(writer.GetVerticalPosition(true) - document.BottomMargin - 10, 150));
+                    document.Add(image);
                 }
                 document.Close();
                 return stream.ToArray();
@@ -206,12 +199,16 @@ namespace Microsoft.Reporting.WinForms
                 if (section.Rows == null) { text.AppendLine(section.Message); continue; }
                 text.AppendLine(string.Join("\t", section.Fields));
                 foreach (object[] row in section.Rows)
-                    text.AppendLine(string.Join("\t", row.Select(value => value is byte[] bytes ? "[image, " + bytes.Length + " bytes]" : Convert.ToString(value))));
+                    text.AppendLine(string.Join("\t", row.Select(Shown)));
             }
             return text.ToString();
         }
 
         static PdfPCell Cell(string text) => new PdfPCell(new Phrase(text ?? "", FontFactory.GetFont(FontFactory.HELVETICA, 8))) { Padding = 2 };
+
+        static Paragraph Line(IEnumerable<string> items) => new Paragraph(string.Join("    ", items), FontFactory.GetFont(FontFactory.HELVETICA, 8));
+
+        static string Shown(object value) => value is byte[] bytes ? "[image, " + bytes.Length + " bytes]" : Convert.ToString(value);
 
         /// <summary>
         /// One section per declared data set: every row of a data set that a Tablix lists, the first
@@ -251,7 +248,8 @@ namespace Microsoft.Reporting.WinForms
                     continue;
                 }
                 IEnumerable<DataRow> rows = table.Rows.Cast<DataRow>();
-                if (!definition.ListedDataSets.Contains(dataSet.Name)) rows = rows.Take(1);
+                section.Listed = definition.ListedDataSets.Contains(dataSet.Name);
+                if (!section.Listed) rows = rows.Take(1);
                 section.Rows = rows.Select(row => dataSet.Fields.Select(field => table.Columns.Contains(field.Value) ? row[field.Value] : null)
                     .Select(value => value == DBNull.Value ? null : value).ToArray()).ToList();
                 yield return section;
@@ -263,6 +261,7 @@ namespace Microsoft.Reporting.WinForms
             public string Title;
             public List<string> Fields;
             public List<object[]> Rows;
+            public bool Listed;
             public string Message;
         }
 
