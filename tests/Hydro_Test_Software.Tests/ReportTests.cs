@@ -190,7 +190,7 @@ namespace Hydro_Test_Software.Tests
                 string[] pages = Enumerable.Range(1, 5).Select(i => PageText(reader, i)).ToArray();
                 Assert.StartsWith("CoverSheet", pages[0]);
                 Assert.StartsWith("GraphA3", pages[1]);
-                Assert.Equal(1191, (int)reader.GetPageSize(2).Width);
+                Assert.Equal(1191, Math.Round(reader.GetPageSize(2).Width));
                 Assert.NotNull(PdfReader.GetPdfObject(reader.GetPageN(2).GetAsDict(PdfName.Resources).Get(PdfName.Xobject)));
                 Assert.StartsWith("PointsReport", pages[2]);
                 Assert.Equal(new[] { "5", "10", "15", "20" }, SampleNumbers(pages[2]));
@@ -384,7 +384,7 @@ namespace Hydro_Test_Software.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
             {
                 if (form is GraphWindowForm window) window.fileMayHaveChanged = false;
-                if (form.Visible) form.Close();
+                if (form.Visible && !(form is DataLoggingHomePage)) form.Close();
             }
         }
 
