@@ -160,7 +160,7 @@ namespace Hydro_Test_Software
                                     newPointRowNeeded = true;
                                     // Pressure series use the primary axis format, and every other
                                     // series type uses the secondary axis format.
-                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.loggerPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
+                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.primaryPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
                                     {
                                         localRow.ColumnOneData = localGraphableParameter.Points[firstParameterPointsIndex].YValues[0].ToString(pressureTemperatureChart.ChartAreas[0].AxisY.LabelStyle.Format);
                                     }
@@ -185,7 +185,7 @@ namespace Hydro_Test_Software
                                 if (localDateTime == elapsedTime)
                                 {
                                     newPointRowNeeded = true;
-                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.loggerPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
+                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.primaryPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
                                     {
                                         localRow.ColumnTwoData = localGraphableParameter.Points[secondParameterPointsIndex].YValues[0].ToString(pressureTemperatureChart.ChartAreas[0].AxisY.LabelStyle.Format);
                                     }
@@ -210,7 +210,7 @@ namespace Hydro_Test_Software
                                 if (localDateTime == elapsedTime)
                                 {
                                     newPointRowNeeded = true;
-                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.loggerPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
+                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.primaryPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
                                     {
                                         localRow.ColumnThreeData = localGraphableParameter.Points[thirdParameterPointsIndex].YValues[0].ToString(pressureTemperatureChart.ChartAreas[0].AxisY.LabelStyle.Format);
                                     }
@@ -235,7 +235,7 @@ namespace Hydro_Test_Software
                                 if (localDateTime == elapsedTime)
                                 {
                                     newPointRowNeeded = true;
-                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.loggerPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
+                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.primaryPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
                                     {
                                         localRow.ColumnFourData = localGraphableParameter.Points[fourthParameterPointsIndex].YValues[0].ToString(pressureTemperatureChart.ChartAreas[0].AxisY.LabelStyle.Format);
                                     }
@@ -260,7 +260,7 @@ namespace Hydro_Test_Software
                                 if (localDateTime == elapsedTime)
                                 {
                                     newPointRowNeeded = true;
-                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.loggerPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
+                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.primaryPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
                                     {
                                         localRow.ColumnFiveData = localGraphableParameter.Points[fifthParameterPointsIndex].YValues[0].ToString(pressureTemperatureChart.ChartAreas[0].AxisY.LabelStyle.Format);
                                     }
@@ -285,7 +285,7 @@ namespace Hydro_Test_Software
                                 if (localDateTime == elapsedTime)
                                 {
                                     newPointRowNeeded = true;
-                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.loggerPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
+                                    if (localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.primaryPressure || localGraphableParameter.dataSeriesType == GraphWindowForm.dataSeriesTypes.importedPressure)
                                     {
                                         localRow.ColumnSixData = localGraphableParameter.Points[sixthParameterPointsIndex].YValues[0].ToString(pressureTemperatureChart.ChartAreas[0].AxisY.LabelStyle.Format);
                                     }

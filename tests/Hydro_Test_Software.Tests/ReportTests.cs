@@ -68,7 +68,7 @@ namespace Hydro_Test_Software.Tests
         {
             string importPath = Dat("imported", Samples(5, 1, 300f), serial: "1651856999");
             string text = null;
-            Open(Dat("run", Samples(8, 1)),
+            Open(Dat("run", Samples(8, 1), resolution: 2),
                 Step<GraphWindowForm>(w => Handler(w, "importDataFiledatToolStripMenuItem_Click")),
                 Dialog(ChooseFile(importPath, "Open")),
                 Step<GraphWindowForm>(w => w.importedLoggingRuns.Count == 1, w => Handler(w, "viewToolStripMenuItem_Click")),
@@ -81,6 +81,8 @@ namespace Hydro_Test_Software.Tests
             List<string[]> points = Rows(text, "Points");
             // Eight seconds of the primary run; the import's five readings share its first five.
             Assert.Equal(8, points.Count);
+            // Pressure keeps the pressure axis's two decimals, the primary trace's as the import's.
+            Assert.Equal(new[] { "100.00", "300.00" }, points[0].Skip(1).Take(2));
             Assert.All(points.Take(5), row => Assert.NotEqual("", row[2]));
             Assert.All(points.Skip(5), row => Assert.Equal("", row[2]));
         }
@@ -253,10 +255,10 @@ namespace Hydro_Test_Software.Tests
         /// <summary>
         /// A .dat file of one session as the home page saves it.
         /// </summary>
-        string Dat(string name, List<float[]> samples, bool temperatureFirst = false, string serial = "1651856300")
+        string Dat(string name, List<float[]> samples, bool temperatureFirst = false, string serial = "1651856300", int resolution = 1)
         {
             int variables = samples[0].Length;
-            Logging_Run run = GaugeMemory.Run(GaugeMemory.Session(Start, 1, 0f, 500f, 0, samples), variables, temperatureFirst: temperatureFirst, serial: serial);
+            Logging_Run run = GaugeMemory.Run(GaugeMemory.Session(Start, 1, 0f, 500f, 0, samples), variables, resolution: resolution, temperatureFirst: temperatureFirst, serial: serial);
             string path = Path.Combine(folder, name + ".dat");
             homePage.SerializeObject<Logging_Run>(run, path);
             return path;
