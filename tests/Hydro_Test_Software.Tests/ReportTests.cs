@@ -211,7 +211,10 @@ namespace Hydro_Test_Software.Tests
         [Fact]
         public void SavedDefaultSectionOrderIsKeptForTheNextWindow()
         {
-            string defaults = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "WelberenReportDefaultOptions", "DefaultReportSectionParameters.xml");
+            // The file that DefaultReportSectionsFormatClass keeps, by the folder and name it uses.
+            var format = new DefaultReportSectionsFormatClass();
+            Func<string, string> field = name => (string)typeof(DefaultReportSectionsFormatClass).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(format);
+            string defaults = Path.Combine(field("pathString"), field("SectionParametersString"));
             byte[] earlier = File.Exists(defaults) ? File.ReadAllBytes(defaults) : null;
             string message = null;
             int[] order = null;
