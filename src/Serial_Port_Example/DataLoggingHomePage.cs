@@ -2546,7 +2546,9 @@ namespace Serial_Port_Example
             {
                 SessionIndex = ArrayOfLoggingRuns[numberOfFastLogCsvFile].SessionIndex;
                 ArrayOfLoggingRuns[SessionIndex].FinalPressureUnits = ArrayOfLoggingRuns[SessionIndex].Header.InitialPressureUnits;
-                ResolutionInChosenUnit = DeviceResolution;
+                ArrayOfLoggingRuns[SessionIndex].ResolutionInChosenUnit = DeviceResolution;
+                ArrayOfLoggingRuns[SessionIndex].DeviceNumberOfVarariables = DeviceNumberOfVarariables;
+                ArrayOfLoggingRuns[SessionIndex].FirstMeasuredQuantityIsTemperature = FirstMeasuredQuantityIsTemperature;
                 bool result = CreateBinaryFile(SessionIndex);
                 if (result)
                 {

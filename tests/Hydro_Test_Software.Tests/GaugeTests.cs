@@ -295,6 +295,31 @@ namespace Hydro_Test_Software.Tests
             Directory.Delete(folder, true);
         }
 
+        [Fact]
+        public void SaveAllKeepsATemperatureOnlyGaugesRunsAsTemperatureThatOpenAsThePreview()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "gauge-saves-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string memory = "id Standin,HT-3,1651856301,1.0\ntype TEMP\nvariables 1\nfullscale 1000\nresolution 1\n" +
+                "session 2026-11-02 09:00:00 10 50 900 0\n21.5\n21.7\n21.9\n";
+            using (var gauge = new GaugeStandIn(Device, MemoryFile(memory)))
+            using (var dialogs = new Dialogs().RefuseActivation())
+            {
+                var homePage = OpenHomePage();
+                ConnectManually(homePage, dialogs, gauge.PortName);
+                Get<Button>(homePage, "uploadDataButton").PerformClick();
+                Get<Label>(homePage, "saveToDirectory").Text = folder;
+                Get<Button>(homePage, "saveAllButton").PerformClick();
+
+                string file = Path.Combine(folder, "Session1_SN1651856301.dat");
+                Assert.True(DataLoggingHomePage.DeSerializeLoggingRunObject(file).FirstMeasuredQuantityIsTemperature);
+                dialogs.On<GraphWindowForm>(form => { string shown = form.alarmsPanel.Visible ? "graph" : "preview"; form.Close(); return shown; });
+                Assert.True(homePage.RetrieveBinaryFile(file));
+                Assert.Equal("preview", dialogs.Seen.Last());
+            }
+            Directory.Delete(folder, true);
+        }
+
         static string Press(Button button)
         {
             button.PerformClick();
