@@ -319,6 +319,7 @@ namespace Data_Management_Software
             iTextSharp.text.Document sourceDocument = null;
             PdfCopy pdfCopyProvider = null;
             PdfImportedPage importedPage;
+            graphPageNumber = 0;
 
             try
             {

@@ -272,6 +272,7 @@ namespace Data_Management_Software
             iTextSharp.text.Document sourceDocument = null;
             iTextSharp.text.pdf.PdfCopy pdfCopyProvider = null;
             iTextSharp.text.pdf.PdfImportedPage importedPage;
+            graphPageNumber = 0;
 
             SaveFileDialog fileDialogObject = new SaveFileDialog();
 

@@ -163,6 +163,7 @@ namespace Hydro_Test_Software.Tests
         {
             string attachment = Attachment(2);
             string export = Path.Combine(folder, "exported.pdf");
+            string withoutGraph = Path.Combine(folder, "without graph.pdf");
             string testDate = null;
             Guid reportNumber = Guid.Empty;
             Open(Dat("run", Samples(20, 3)),
@@ -184,6 +185,11 @@ namespace Hydro_Test_Software.Tests
                 Step<AddAttachmentForm>(f => Click(f, "doneButton")),
                 Step<GraphWindowForm>(w => { testDate = w.dateOfTestLabel.Text; Handler(w, "exportToolStripMenuItem1_Click"); reportNumber = w.myGuid; }),
                 Dialog(ChooseFile(export, "Save")),
+                // Exported again without the graph page, no page keeps the graph page's footer.
+                Step<GraphWindowForm>(w => Handler(w, "optionsToolStripMenuItem_Click")),
+                Step<SetReportOptionsForm>(f => { Row(f, "Graph").excludeCheckBox.Checked = true; Click(f, "okButton"); }),
+                Step<GraphWindowForm>(w => Handler(w, "exportToolStripMenuItem1_Click")),
+                Dialog(ChooseFile(withoutGraph, "Save")),
                 Step<GraphWindowForm>(CloseWindow));
 
             using (var reader = new PdfReader(export))
@@ -205,6 +211,11 @@ namespace Hydro_Test_Software.Tests
                     if (i != 1) Assert.Contains("|" + testDate + "|", pages[i]);
                     if (i != 1) Assert.Contains("|Print Date: " + DateTime.Now.ToLongDateString(), pages[i]);
                 }
+            }
+            using (var reader = new PdfReader(withoutGraph))
+            {
+                Assert.Equal(4, reader.NumberOfPages);
+                for (int i = 1; i <= 4; i++) Assert.Contains("|Print Date: " + DateTime.Now.ToLongDateString(), PageText(reader, i));
             }
         }
 
