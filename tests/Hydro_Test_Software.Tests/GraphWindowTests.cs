@@ -87,6 +87,19 @@ namespace Hydro_Test_Software.Tests
         }
 
         [Fact]
+        public void ARunWhosePressureAxisStartsAtZeroOpensAndDraws()
+        {
+            // A 50 psi low alarm and readings from 101.5 to 812 psi put the axis minimum at 0.
+            var run = GaugeMemory.Run(GaugeMemory.Session(Start, 10, 50f, 900f, 0, GaugeMemory.Ramp(10, 3, 101.5f, 78.95f)), 3);
+            using (GraphWindowForm form = Open(run))
+            {
+                Assert.Equal(0, form.pressureTemperatureChartArea.AxisY.Minimum);
+                form.pressureTemperatureChart.SaveImage(new MemoryStream(), System.Drawing.Imaging.ImageFormat.Png);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void DraggingTheTestLinesAndAlarmsUpdatesTheLabelsWithinTheirBounds()
         {
             using (GraphWindowForm form = Open(PressureRun()))

@@ -70,8 +70,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
         // While unset (NaN) these read as the automatic scale computed from the data.
         public double Minimum { get => double.IsNaN(minimum) ? AutoScale().Item1 : minimum; set => Set(ref minimum, value); }
         public double Maximum { get => double.IsNaN(maximum) ? AutoScale().Item2 : maximum; set => Set(ref maximum, value); }
-        public double Interval { get => interval; set => Set(ref interval, value); }
-        public double IntervalOffset { get => intervalOffset; set => Set(ref intervalOffset, value); }
+        // NaN given to either is taken as 0, the automatic value.
+        public double Interval { get => interval; set => Set(ref interval, double.IsNaN(value) ? 0 : value); }
+        public double IntervalOffset { get => intervalOffset; set => Set(ref intervalOffset, double.IsNaN(value) ? 0 : value); }
         public string Title { get => title; set => Set(ref title, value); }
         public Font TitleFont { get => titleFont; set => Set(ref titleFont, value); }
         public LabelStyle LabelStyle { get; }
