@@ -73,9 +73,7 @@ namespace Data_Management_Software
 
             if (loggingRun.Tag == "")
             {
-                // The session name is the file name up to its first dot. For example,
-                // "C:\logs\run1.hyd" gives "run1".
-                sourceFileLabel.Text = "Session: " + sIsarray.First();
+                sourceFileLabel.Text = sourceFileLabelText;
                 sourceFileLabel.Visible = true;
             }
             else

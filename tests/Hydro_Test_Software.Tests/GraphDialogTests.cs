@@ -281,6 +281,7 @@ namespace Hydro_Test_Software.Tests
                 f => f is GraphWindowForm g && g != w && (joined = g) != null && Post(g, g.Close));
             Assert.Equal(new[] { "1651856300", "1651856411" }, joined.gaugeIdsList.Select(id => id.SerialNumber));
             Assert.Equal(new[] { "Pressure", "Ambient" }, joined.graphableParameters.Where(p => p.LoggerSerialNumber == "1651856411").Select(p => p.legendText));
+            Assert.Equal("Session: loggerA", joined.sourceFileLabel.Text);
 
             bool refused = false;
             Drive(() => w.importDataFile(a2, new GraphWindowFormSerializableDataClass(w)),
