@@ -56,9 +56,6 @@ namespace Data_Management_Software
             populateListOfLoggers();
             drawLoggerInformation();
 
-            string[] sarray = importFilnameWithPath.Split('\\', '/');
-            string[] sIsarray = sarray.Last().Split('.');
-
             // The chart takes focus only while its form already holds focus. This lets wheel
             // events reach the chart without pulling focus from another window.
             pressureTemperatureChart.MouseEnter += (sender, args) =>

@@ -237,7 +237,6 @@ namespace Serial_Port_Example
         /// removed while any port exists.
         /// </summary>
         string Connected_Comport = "no connection";
-        int ResolutionInChosenUnit = 0;
 
         public bool WeAreAlreadyConnected = false;
         public bool UnitIsLogging = false;
