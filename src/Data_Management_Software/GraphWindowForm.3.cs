@@ -82,7 +82,7 @@ namespace Data_Management_Software
 
                 makeModelSerialNumberLabel.Text = "Logger: " + inputLoggingRun.GaugeIdObject.Make + " " + inputLoggingRun.GaugeIdObject.Model + "    S/N " + inputLoggingRun.GaugeIdObject.SerialNumber;
 
-                pressureForPrimaryLoggingRun = new Hydro_Test_Software.GraphableParameterClass(inputLoggingRun, dataSeriesTypes.primaryPressure, 1, finalpressureunitstring);
+                pressureForPrimaryLoggingRun = new Hydro_Test_Software.GraphableParameterClass(inputLoggingRun, dataSeriesTypes.primaryPressure, 1, temperatureUnitsString);
                 pressureTemperatureChart.Series[pressureForPrimaryLoggingRun.dataSeries.Name] = pressureForPrimaryLoggingRun.dataSeries;
                 primaryPressureSeries = pressureForPrimaryLoggingRun.dataSeries;
 
@@ -377,8 +377,9 @@ namespace Data_Management_Software
                 setPrimaryAxisScale(proposedMax, proposedMin);
 
                 // IntervalOffset is chosen from the axis minimum that setPrimaryAxisScale just
-                // set, so it must run after that call.
-                if (pressureTemperatureChartArea.AxisY.Minimum >= 0)
+                // set, so it must run after that call. A minimum of 0 takes the branch below,
+                // which gives an offset of 0 rather than a remainder of a division by 0.
+                if (pressureTemperatureChartArea.AxisY.Minimum > 0)
                 {
                     pressureTemperatureChartArea.AxisY.IntervalOffset = pressureTemperatureChartArea.AxisY.MinorTickMark.Interval % pressureTemperatureChartArea.AxisY.Minimum;
                 }
@@ -434,15 +435,15 @@ namespace Data_Management_Software
 
                 pressureTemperatureChartArea.AxisY.Interval = 5 * pressureTemperatureChartArea.AxisY.MinorTickMark.Interval;
 
-                // Unlike the hide branch, the axis maximum and scale here follow the pressure
-                // readings alone. The alarm-widened span is used only for the tick interval.
-                setYmax(maxValue);
+                // As in the hide branch, the axis maximum and scale follow the alarm-widened
+                // range.
+                setYmax(proposedMax);
 
-                setPrimaryAxisScale(maxValue, minValue);
+                setPrimaryAxisScale(proposedMax, proposedMin);
 
-                if (pressureTemperatureChartArea.AxisY.Minimum >= 0)
+                if (pressureTemperatureChartArea.AxisY.Minimum > 0)
                 {
-                    pressureTemperatureChartArea.AxisY.IntervalOffset = (int)pressureTemperatureChartArea.AxisY.MinorTickMark.Interval % pressureTemperatureChartArea.AxisY.Minimum;
+                    pressureTemperatureChartArea.AxisY.IntervalOffset = pressureTemperatureChartArea.AxisY.MinorTickMark.Interval % pressureTemperatureChartArea.AxisY.Minimum;
                 }
                 else
                 {
@@ -608,7 +609,7 @@ namespace Data_Management_Software
             }
             else
             {
-                pressureTemperatureChartArea.AxisY.MinorTickMark.Interval = 1000.0;
+                pressureTemperatureChartArea.AxisY.MinorTickMark.Interval = 10000.0;
             }
 
             double onePressureDisplayUnit = 0;
@@ -618,7 +619,7 @@ namespace Data_Management_Software
             }
             else
             {
-                onePressureDisplayUnit = 1 / (10 * loggingRun.ResolutionInChosenUnit);
+                onePressureDisplayUnit = 1.0 / (10.0 * loggingRun.ResolutionInChosenUnit);
             }
             // The interval is not allowed to fall below one display unit. Otherwise it is replaced
             // by a fifth of that unit.
@@ -662,6 +663,8 @@ namespace Data_Management_Software
                 // built-in unit. In that case the entry is stored under the name with "1"
                 // appended.
                 Serial_Port_Example.DataLoggingHomePage.PressureConversionDictionary.Add(inputLoggingRun.DeviceCustomUnitsName + "1", (double)inputLoggingRun.DeviceCustomUnitsFactor);
+                // The custom slot is named the same, so its lookups find the custom factor.
+                Serial_Port_Example.DataLoggingHomePage.PressureIndexToStringDictionary[key] = inputLoggingRun.DeviceCustomUnitsName + "1";
             }
         }
     }

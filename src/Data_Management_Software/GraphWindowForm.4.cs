@@ -685,33 +685,36 @@ namespace Data_Management_Software
 
                 if (temp == StartTestLine.line)
                 {
+                    // A new position past the end line is rejected before the labels are set: the
+                    // line returns to its last accepted position, hidden, and the time is read
+                    // from there.
+                    if (e.NewLocationX > EndTestLine.line.X)
+                    {  //Restore the start of test line
+                        e.NewLocationX = lastValidStartOfTestLineValue;
+                        temp.Visible = false;  // Hide the line intersection if they try to push past the end of test line
+                        textBoxTime = DateTime.FromOADate(e.NewLocationX);
+                    }
+
                     startOfTestDateTime = textBoxTime;
                     startTimeOfTestLabel.Text = "Start: " + startOfTestDateTime.ToLongTimeString();
                     TimeSpan elapsedTestTimeSpan = endOfTestDateTime - startOfTestDateTime;
                     // Hours are printed as a whole total, so a 26 h 5 m 3 s window reads 26:05:03
                     // rather than wrapping at 24 hours.
                     testElapsedTimeLabel.Text = "Elapsed Time: " + ((int)(elapsedTestTimeSpan.TotalHours)).ToString() + elapsedTestTimeSpan.ToString(@"\:mm\:ss");
-
-                    // The labels were already set from the rejected time before this check, and
-                    // the line is hidden rather than moved.
-                    if (verticalAnnotationLineWithLabel.line.X > EndTestLine.line.X)
-                    {  //Restore the start of test line
-                        e.NewLocationX = lastValidStartOfTestLineValue;
-                        temp.Visible = false;  // Hide the line intersection if they try to push past the end of test line
-                    }
                 }
                 if (temp == EndTestLine.line)
                 {
+                    if (e.NewLocationX < StartTestLine.line.X)
+                    {  //Restore the end of test line
+                        e.NewLocationX = lastValidEndOfTestLineValue;
+                        temp.Visible = false;
+                        textBoxTime = DateTime.FromOADate(e.NewLocationX);
+                    }
+
                     endOfTestDateTime = textBoxTime;
                     endTimeOfTestLabel.Text = "End: " + endOfTestDateTime.ToLongTimeString();
                     TimeSpan elapsedTestTimeSpan = endOfTestDateTime - startOfTestDateTime;
                     testElapsedTimeLabel.Text = "Elapsed Time: " + ((int)(elapsedTestTimeSpan.TotalHours)).ToString() + elapsedTestTimeSpan.ToString(@"\:mm\:ss");
-
-                    if (verticalAnnotationLineWithLabel.line.X < StartTestLine.line.X)
-                    {  //Restore the end of test line
-                        e.NewLocationX = lastValidEndOfTestLineValue;
-                        temp.Visible = false;
-                    }
                 }
 
                 // The time label follows the line horizontally.
@@ -731,9 +734,8 @@ namespace Data_Management_Software
                 if (annotation == HiAlarmLine) { yMin = LoAlarmValue; }   // don't allow the high alarm line to be dragged below the low alarm line
                 if (annotation == LoAlarmLine) { yMax = HiAlarmValue; }   // don't allow the low alarm line to be dragged above the high alarm line
                 double newY = e.NewLocationY;
-                // These checks use the line's current Y, not NewLocationY, so a move past a bound
-                // is caught on the next event.
-                if (annotation.Y > yMax)
+                // These checks use the new Y, so a move past a bound is caught in the same event.
+                if (newY > yMax)
                 {
                     // The clamp to yMax is overwritten right away by the last valid value for
                     // whichever alarm line is moving.
@@ -751,7 +753,7 @@ namespace Data_Management_Software
                     }
                     annotation.Visible = false;
                 }
-                if (annotation.Y < yMin)
+                if (newY < yMin)
                 {
                     if (annotation == HiAlarmLine)
                     {

@@ -201,7 +201,7 @@ namespace Data_Management_Software
       /// Adds the series from each imported run to the chart. The total number of series is capped
       /// at six through the static GraphableParameterClass.dataSeriesNumber. This method always
       /// returns true; failures are reported only through message boxes and by removing the run
-      /// from the list.
+      /// from the list, and the later runs are still added.
       /// </summary>
       bool addimportedDataToGraph(List<Logging_Run> importedLoggingRuns)
       {
@@ -209,7 +209,7 @@ namespace Data_Management_Software
          bool success;
 
 
-         foreach (Logging_Run thisLoggingRun in importedLoggingRuns)
+         foreach (Logging_Run thisLoggingRun in importedLoggingRuns.ToList())
          {
             success = true;
             // A count of zero means the file came from an older logger that stores three
@@ -306,9 +306,8 @@ namespace Data_Management_Software
                }
                if (NumberOfGraphableSeries > 2 && success)
                {
-                  // Unlike the first two variables, this check does not consider
-                  // ShowThirdVariable, and a failed import here does not clear success.
-                  if (!(GraphableParameterClass.dataSeriesNumber >= 6))
+                  // A failed import here does not clear success.
+                  if (!(GraphableParameterClass.dataSeriesNumber >= 6) || !thisLoggingRun.ShowThirdVariable)
                   {
                      if (thisLoggingRun.ShowThirdVariable)
                      {
@@ -329,12 +328,11 @@ namespace Data_Management_Software
                }
             }
 
-            // A run that added no series is removed from the caller's list, and the loop stops at
-            // once. This also avoids modifying the list while the foreach is still enumerating it.
+            // A run that added no series is removed from the caller's list. The loop walks a copy
+            // of the list, so it goes on with the next run.
             if (!successfulImportOfFeatures)
             {
                importedLoggingRuns.Remove(thisLoggingRun);
-               break;
             }
 
          }
@@ -723,6 +721,7 @@ namespace Data_Management_Software
          // through it. The lines and labels are refreshed from those fields after it closes.
          AlarmsForm alarmDialog = new AlarmsForm(HiAlarmValue, LoAlarmValue, loggingRun.ResolutionInChosenUnit, this);
          alarmDialog.ShowDialog();
+         alarmDialog.Dispose();
          HiAlarmLine.Y = HiAlarmValue;
          LoAlarmLine.Y = LoAlarmValue;
          lowAlarmLabel.Text = "Low: " + String.Format("{0:F" + loggingRun.ResolutionInChosenUnit + "}", LoAlarmValue) + " " + finalpressureunitstring;

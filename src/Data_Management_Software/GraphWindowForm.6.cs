@@ -392,6 +392,8 @@ namespace Data_Management_Software
                 sourceDocument.Close();
 
                 MessageBox.Show("Export Failed");
+                // The caller does not open the preview of a failed merge.
+                throw;
             }
         }
 

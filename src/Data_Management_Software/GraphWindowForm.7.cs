@@ -56,6 +56,7 @@ namespace Data_Management_Software
                     {
                     // The multi-logger report is fed by the merged Points table, built below one
                     // row per second, plus a ColumnHeadings table with one row per traced channel.
+                    reportViewer1.LocalReport.DataSources.Clear();
                     reportViewer1.LocalReport.ReportEmbeddedResource = "Hydro_Test_Software.MultiLoggerPointsReport.rdlc";
                     #region Loop through each of the imported traces and create a Points Table for each
                     // Heading rows are added in the same order as graphableParameters, so heading
@@ -309,7 +310,8 @@ namespace Data_Management_Software
                     reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Loggers", testReportDataSetObject.Loggers));
                     reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("ColumnHeadings", testReportDataSetObject.ColumnHeadings));
                     // The column headings appear in a subreport, which gets its data only through
-                    // this event. Each time this method runs, another handler is attached.
+                    // this event. The handler is detached first, so it is attached only once.
+                    reportViewer1.LocalReport.SubreportProcessing -= ColumnHeadingsSubreportProcessor;
                     reportViewer1.LocalReport.SubreportProcessing += ColumnHeadingsSubreportProcessor;
 
                     // Unlike the single-logger report, no ExternalAmbient parameter is passed
@@ -599,8 +601,9 @@ namespace Data_Management_Software
             mrParameters[36] = new ReportParameter("serialNumberForKey6", parameterSerialNumbers[5]);
 
             reportViewer2.LocalReport.SetParameters(mrParameters);
-            // The Loggers table reaches the graph report only through this subreport event. Each
-            // time this method runs, another handler is attached.
+            // The Loggers table reaches the graph report only through this subreport event. The
+            // handler is detached first, so it is attached only once.
+            reportViewer2.LocalReport.SubreportProcessing -= LoggersSubreportProcessor;
             reportViewer2.LocalReport.SubreportProcessing += LoggersSubreportProcessor;
             CreatePDF(graphTempPDF, reportViewer2);
             }

@@ -408,7 +408,7 @@ namespace Data_Management_Software
                                     iTextSharp.text.pdf.ColumnText.ShowTextAligned(stamper.GetOverContent(i), iTextSharp.text.Element.ALIGN_CENTER, new iTextSharp.text.Phrase("Report No. " + myGuid.ToString(), fnt), 590, 10, 0);
                                     if (loggingRun.Tag.Trim() != "")
                                     {
-                                        iTextSharp.text.pdf.ColumnText.ShowTextAligned(stamper.GetOverContent(i), iTextSharp.text.Element.ALIGN_CENTER, new iTextSharp.text.Phrase("Tag(s) " + loggingRun.Tag, fnt), 425, 24, 0);
+                                        iTextSharp.text.pdf.ColumnText.ShowTextAligned(stamper.GetOverContent(i), iTextSharp.text.Element.ALIGN_CENTER, new iTextSharp.text.Phrase("Tag(s) " + loggingRun.Tag, fnt), 590, 24, 0);
                                     }                                  
                                 }
                                 else
@@ -455,16 +455,12 @@ namespace Data_Management_Software
 
         static int TotalPageCount(string file)
         {
-            using (StreamReader sr = new StreamReader(File.OpenRead(file)))
-            {
-                // Counts page objects by scanning the raw file text. [^s] excludes the "/Type
-                // /Pages" tree nodes, so "/Type/Page/" matches and "/Type /Pages" does not. A
-                // match also needs one character after "Page".
-                Regex regex = new Regex(@"/Type\s*/Page[^s]");
-                MatchCollection matches = regex.Matches(sr.ReadToEnd());
-
-                return matches.Count;
-            }
+            // The reader counts the pages of the page tree, so pages kept in compressed object
+            // streams count, and objects left behind by incremental updates do not.
+            iTextSharp.text.pdf.PdfReader pageCountReader = new iTextSharp.text.pdf.PdfReader(file);
+            int pageCount = pageCountReader.NumberOfPages;
+            pageCountReader.Close();
+            return pageCount;
         }
 
         public void saveToolStripMenuItem_Click(object sender, EventArgs e)
@@ -518,14 +514,14 @@ namespace Data_Management_Software
 
             File.Delete(filnameWithPath);
             GraphWindowFormSerializableDataClass graphWindowFormSerializableDataObject = new GraphWindowFormSerializableDataClass(this);
-            SerializeObject(graphWindowFormSerializableDataObject, filnameWithPath);
+            success = SerializeObject(graphWindowFormSerializableDataObject, filnameWithPath);
             return success;
         }
 
-        public void SerializeObject<T>(T serializableObject, string fileName)
+        public bool SerializeObject<T>(T serializableObject, string fileName)
         {
             // A null object returns without touching the file.
-            if (serializableObject == null) { return; }
+            if (serializableObject == null) { return false; }
 
             try
             {
@@ -542,9 +538,13 @@ namespace Data_Management_Software
                     xmlDocument.Save(fileName);
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                // A failed write is shown and returned, so the report is not reported as saved.
+                MessageBox.Show(e.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
+            return true;
         }
 
         private void GraphWindowFormLoad(object sender, EventArgs e)
@@ -653,13 +653,12 @@ namespace Data_Management_Software
                 // the working directory is kept and nothing opens.
                 DataLoggingHomePage.workingDirectory = Path.GetDirectoryName(openDataFileDialog.FileName);
 
-                // The extension is matched with Contains, so ".dat" anywhere in the name takes
-                // this branch before ".rpt" is checked.
-                if (openDataFileDialog.FileName.Contains(".dat"))
+                // The file is opened by its extension, the end of its name.
+                if (openDataFileDialog.FileName.EndsWith(".dat"))
                 {
                     Program.dataLoggingHomePageObject.RetrieveBinaryFile(openDataFileDialog.FileName);
                 }
-                else if (openDataFileDialog.FileName.Contains(".rpt"))
+                else if (openDataFileDialog.FileName.EndsWith(".rpt"))
                 {
                     Program.dataLoggingHomePageObject.RetrieveReportFile(openDataFileDialog.FileName);
                 }

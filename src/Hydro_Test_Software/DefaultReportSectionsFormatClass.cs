@@ -71,17 +71,14 @@ namespace Hydro_Test_Software
 
             Directory.SetCurrentDirectory(pathString);
 
-            // Serialization errors are swallowed, so the message below shows even when nothing was
-            // written.
-            SerializeObject(Entries, SectionParametersString);
-
-
-            MessageBox.Show("Format saved as default");
+            // The message shows only when the file was written; an error is shown instead.
+            if (SerializeObject(Entries, SectionParametersString))
+                MessageBox.Show("Format saved as default");
         }
 
-        public void SerializeObject<T>(T serializableObject, string fileName)
+        public bool SerializeObject<T>(T serializableObject, string fileName)
         {
-            if (serializableObject == null) { return; }
+            if (serializableObject == null) { return false; }
 
             try
             {
@@ -97,9 +94,12 @@ namespace Hydro_Test_Software
                     xmlDocument.Save(fileName);
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                MessageBox.Show(e.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
+            return true;
         }
 
 

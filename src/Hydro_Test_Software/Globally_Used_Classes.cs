@@ -259,9 +259,9 @@ namespace Hydro_Test_Software
                     tempcount = 0;
                 }
                 // This is checked again because skipping the three time stamp words can reach the
-                // end of the buffer. It is also checked because the words after a time stamp may
-                // begin another time stamp.
-                if (inputLoggingRun.Float32Buffer[count] != inputLoggingRun.TimeStampSignature && count < inputLoggingRun.SizeOfRunInDoubleWordWithHeaderRemoved)
+                // end of the buffer, so the bound comes before the read. It is also checked because
+                // the words after a time stamp may begin another time stamp.
+                if (count < inputLoggingRun.SizeOfRunInDoubleWordWithHeaderRemoved && inputLoggingRun.Float32Buffer[count] != inputLoggingRun.TimeStampSignature)
                 {
                     if (inputLoggingRun.FirstMeasuredQuantityIsTemperature)
                     {
@@ -280,9 +280,9 @@ namespace Hydro_Test_Software
                         // count and tempcount stay aligned.
                         if (x >= timeOfInterestStartTimeStamp && x <= timeOfInterestEndTimeStamp && variableOrderMinusOne == 0)
                         {
-                            // An override value from 0 to 3 rounds to that many decimals. The
-                            // checks further down also accept 4.
-                            if ((Serial_Port_Example.DataLoggingHomePage.overrideTemperatureResolution >=0)&&(Serial_Port_Example.DataLoggingHomePage.overrideTemperatureResolution < 4))
+                            // An override value from 0 to 4 rounds to that many decimals, as in
+                            // the checks further down.
+                            if ((Serial_Port_Example.DataLoggingHomePage.overrideTemperatureResolution >=0)&&(Serial_Port_Example.DataLoggingHomePage.overrideTemperatureResolution <= 4))
                             {
                                 currentTemp = Math.Round(currentTemp, Serial_Port_Example.DataLoggingHomePage.overrideTemperatureResolution, MidpointRounding.AwayFromZero);
                             }
@@ -304,7 +304,6 @@ namespace Hydro_Test_Software
                         currentPressure = inputLoggingRun.Float32Buffer[count] * Serial_Port_Example.DataLoggingHomePage.PressureConversionDictionary[finalpressureunitstring];
                         currentPressure = Math.Round(currentPressure, ResolutionInChosenUnit, MidpointRounding.AwayFromZero);
                         // This adds every pressure sample, whether or not it is in the window.
-                        // Samples inside the window are added a second time below.
                         Data_Management_Software.GraphWindowForm.PressureValues.Add(currentPressure);
 
                         //if this is the primary pressure logging run, update the primaryPressureValuesList
@@ -320,7 +319,6 @@ namespace Hydro_Test_Software
                         if (x >= timeOfInterestStartTimeStamp && x <= timeOfInterestEndTimeStamp && variableOrderMinusOne == 0)
                         {
                             dataSeries.Points.AddXY(x, currentPressure);
-                            Data_Management_Software.GraphWindowForm.PressureValues.Add(currentPressure);
                         }
 
                         //now, read and add temperature values if available

@@ -109,13 +109,13 @@ namespace Hydro_Test_Software
             DateTime computedStartTime = RunStartTimeStamp;
             TimeSpan difference = inputStartTime - computedStartTime;
 
-            // This loop only steps forward, so a requested time earlier than the start, or a
-            // sample period of zero, never ends the loop.
+            // This loop only steps forward, so it also stops once the requested time is behind
+            // it (a time earlier than the start keeps the start), or when the period is zero.
             while (true)
             {
                 difference = inputStartTime - computedStartTime;
-                double x = Math.Abs(difference.TotalSeconds);
-                if (x <= (double)(SamplePeriodInSeconds) / 2.0)
+                double x = difference.TotalSeconds;
+                if (x <= (double)(SamplePeriodInSeconds) / 2.0 || SamplePeriodInSeconds <= 0)
                 {
                     break;
                 }

@@ -189,9 +189,8 @@ namespace Hydro_Test_Software
             int BytesIntoFile = Header.ModifyStartTime(inputRunStartTimeStamp);
             int bytesIntoFileTwo = (BytesIntoFile*DeviceNumberOfVarariables*4);
 
-            // Measured from the requested start, not the snapped one, so the count can be off by
-            // one sample when they differ.
-            xmin = computedEndTime - inputRunStartTimeStamp;
+            // Measured from the snapped start that ModifyStartTime wrote into the header.
+            xmin = computedEndTime - Header.RunStartTimeStamp;
             NumberOfSamples = (int)(xmin.TotalSeconds / Header.SamplePeriodInSeconds) + 1;
             numberOfBytes = NumberOfSamples * DeviceNumberOfVarariables;
             numberOfBytes = numberOfBytes * 4;
@@ -213,8 +212,8 @@ namespace Hydro_Test_Software
 
         /// <summary>
         /// Walks forward from the run start in whole sample periods to the sample nearest the
-        /// requested end; like ModifyStartTime, it needs a positive period and a time that is not
-        /// before the start.
+        /// requested end; like ModifyStartTime, it keeps the start for a time before the start or a
+        /// zero period.
         /// </summary>
         private DateTime adjustEndTimeStamp(DateTime inputRunEndTimeStamp)
         {
@@ -226,8 +225,8 @@ namespace Hydro_Test_Software
             while (true)
             {
                 TimeSpan difference = inputRunEndTimeStamp - computedEndTime;
-                double x = Math.Abs(difference.TotalSeconds);
-                if (x <= (double)(Header.SamplePeriodInSeconds) / 2.0)
+                double x = difference.TotalSeconds;
+                if (x <= (double)(Header.SamplePeriodInSeconds) / 2.0 || Header.SamplePeriodInSeconds <= 0)
                 {
                     break;
                 }
@@ -248,9 +247,9 @@ namespace Hydro_Test_Software
             Header.ProcessByteBuffer();
 
             TimeSpan xmin = inputRunEndTimeStamp - Header.RunStartTimeStamp;
-            // Here the variable count is multiplied in before the cast and no end sample is added,
-            // so this count is in floats, unlike in TrimLoggingRun.
-            int NumberOfSamples = (int)(xmin.TotalSeconds / Header.SamplePeriodInSeconds*DeviceNumberOfVarariables);
+            // Whole samples up to and including the last one at or before the requested end; the
+            // count is in floats, unlike in TrimLoggingRun.
+            int NumberOfSamples = ((int)(xmin.TotalSeconds / Header.SamplePeriodInSeconds) + 1) * DeviceNumberOfVarariables;
             
             
             int numberOfBytes = NumberOfSamples;
@@ -271,7 +270,7 @@ namespace Hydro_Test_Software
             TotalSizeOfRunInBytes = SizeOfRunInBytesWithHeaderRemoved + Logging_Header.SizeInBytes;
             SizeOfRunInDoubleWordWithHeaderRemoved = SizeOfRunInBytesWithHeaderRemoved / 4;
 
-            RunEndTimeStamp = inputRunEndTimeStamp;
+            RunEndTimeStamp = FindRunEndTimeStamp(Header.RunStartTimeStamp);
         }
 
         /// <summary>

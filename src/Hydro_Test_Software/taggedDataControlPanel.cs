@@ -163,9 +163,10 @@ namespace Hydro_Test_Software
             saveFileDialog1.FileName = defaultFileName();
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                dataLoggingHomePage.SerializeObject<Logging_Run>(trimmedRun, saveFileDialog1.FileName);
+                bool saved = dataLoggingHomePage.SerializeObject<Logging_Run>(trimmedRun, saveFileDialog1.FileName);
                 saveFileDialog1.InitialDirectory = Path.GetDirectoryName(saveFileDialog1.FileName);
-                MessageBox.Show("Saved 1 file");
+                if (saved)
+                    MessageBox.Show("Saved 1 file");
             }
         }
 

@@ -412,10 +412,6 @@ namespace Serial_Port_Example
 
             Int32 unstoppedSampleCount = 0;
 
-            IndexOfLoggingRuns = 0;
-            IndexInto32BitValues = 0;
-            locationInLoggedDataInBytes = 0;
-
             Cursor.Current = Cursors.WaitCursor;
             Application.DoEvents();
 
@@ -650,6 +646,8 @@ namespace Serial_Port_Example
                             Stopwatch sw = new Stopwatch();
                             sw.Start();
                             
+                            // Each pass reads the upload from its first byte.
+                            IndexIntoByteBuffer = 0;
                             //Gets the bytes of data that we have requested
                             while (IndexIntoByteBuffer < NumberOfSamples)
                             {
@@ -686,6 +684,11 @@ namespace Serial_Port_Example
 
                             //Gets out the big array thing
                             Buffer.BlockCopy(ArrayOfBytes, 0, ArrayOf32BitValues, 0, ArrayOfBytes.Length);
+
+                            IndexOfLoggingRuns = 0;
+                            IndexInto32BitValues = 0;
+                            locationInLoggedDataInBytes = 0;
+                            SessionOpenClosedFlag = 1;
 
                             // Splits the upload into sessions. Every word equal to the first word
                             // (the signature) starts a new session, and the first all-ones word
@@ -1033,6 +1036,8 @@ namespace Serial_Port_Example
                             Stopwatch sw = new Stopwatch();
                             sw.Start();
                             
+                            // Each pass reads the upload from its first byte.
+                            IndexIntoByteBuffer = 0;
                             //Gets the bytes of data that we have requested
                             while (IndexIntoByteBuffer < NumberOfSamples)
                             {
@@ -1063,6 +1068,7 @@ namespace Serial_Port_Example
                             IndexOfLoggingRuns = 0;
                             IndexInto32BitValues = 0;
                             locationInLoggedDataInBytes = 0;
+                            SessionOpenClosedFlag = 1;
                             // Scrolls the list to the top before it is refilled.
                             sessionInfoPanel.AutoScrollPosition = new Point(sessionInfoPanel.AutoScrollPosition.X, 0);
 
@@ -1417,9 +1423,9 @@ namespace Serial_Port_Example
                     String fileName = commandLineArguments[1];
                     // Later Open File dialogs start in this folder.
                     workingDirectory = System.IO.Path.GetDirectoryName(fileName);
-                    if (fileName.Contains(".dat"))
+                    if (fileName.EndsWith(".dat"))
                         RetrieveBinaryFile(fileName);
-                    else if (fileName.Contains(".rpt"))
+                    else if (fileName.EndsWith(".rpt"))
                             RetrieveReportFile(fileName);
                 }
                 catch
@@ -1496,7 +1502,8 @@ namespace Serial_Port_Example
             numberOfDevices = getRelevantDevicePorts();
             if (numberOfDevices == 1)
             {
-                ConnectToDevice(serialPort1.PortName);
+                // The gauge that answered, not the last port probed, which may have failed.
+                ConnectToDevice(portDictionary.Keys.First());
                 Connected_Comport = serialPort1.PortName;
                 portComboBox.Visible = false;
                 labelDevicesAvailable.Visible = false;
@@ -1690,6 +1697,7 @@ namespace Serial_Port_Example
                     if (retryNumber > 3)
                     {
                         MessageBox.Show(MyException.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        serialPort1.Close();
                         break;
                     }
                 }
@@ -1991,6 +1999,12 @@ namespace Serial_Port_Example
                 returnValue = false;
             }
 
+            // A file that could not be deleted is left as it is, as in GraphWindowForm.CreateReport.
+            if (returnValue == false)
+            {
+                return returnValue;
+            }
+
             File.Delete(fileNameWithPathInfo);
             if (ArrayOfLoggingRuns[SessionIndex].LoggingRunSessionInfo.filenameTextbox.Text.Contains("Invalid"))
             {
@@ -1999,8 +2013,8 @@ namespace Serial_Port_Example
             else
             {
                 // The .dat file is XmlSerializer output, which DeSerializeLoggingRunObject reads
-                // back.
-                SerializeObject<Logging_Run>(ArrayOfLoggingRuns[SessionIndex], fileNameWithPathInfo);
+                // back. A failed write is not counted as saved.
+                returnValue = SerializeObject<Logging_Run>(ArrayOfLoggingRuns[SessionIndex], fileNameWithPathInfo);
             }
 
             return returnValue;
@@ -2028,13 +2042,12 @@ namespace Serial_Port_Example
                 // catch ends the handler with workingDirectory unchanged.
                 workingDirectory = System.IO.Path.GetDirectoryName(openDataFileDialog.FileName);
 
-                // A containment test, not an extension test: any path with ".dat" in it opens as
-                // data, and ".dat" is checked before ".rpt".
-                if (openDataFileDialog.FileName.Contains(".dat"))
+                // The file is opened by its extension, the end of its name.
+                if (openDataFileDialog.FileName.EndsWith(".dat"))
                 {
                     RetrieveBinaryFile(openDataFileDialog.FileName);
                 }
-                else if (openDataFileDialog.FileName.Contains(".rpt"))
+                else if (openDataFileDialog.FileName.EndsWith(".rpt"))
                 {
                     RetrieveReportFile(openDataFileDialog.FileName);
                 }
@@ -2043,11 +2056,12 @@ namespace Serial_Port_Example
             checkforDisconnectTimer.Start();
         }
         /// <summary>
-        /// A null object writes nothing, and any serialization or write error is swallowed.
+        /// A null object writes nothing. A serialization or write error is shown, and false is
+        /// returned.
         /// </summary>
-        public  void  SerializeObject<T>(T serializableObject, String fileName)
+        public  bool  SerializeObject<T>(T serializableObject, String fileName)
         {
-            if (serializableObject == null) { return;  }
+            if (serializableObject == null) { return false;  }
             
             try
             {
@@ -2063,7 +2077,12 @@ namespace Serial_Port_Example
                     xmlDocument.Save(fileName);
                 }
             }
-            catch (Exception) { }
+            catch (Exception MyException)
+            {
+                MessageBox.Show(MyException.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
+            return true;
         }
         /// <summary>
         /// Opens a .dat file modally in the graph window while this form is hidden. On error it
@@ -2384,7 +2403,8 @@ namespace Serial_Port_Example
                                 UnitIsLogging = true;
                             }
                             Thread.Sleep(200);
-                            MessageBox.Show("MEMORY IS EMPTY");
+                            // Only an acknowledged delete is reported as done; any other reply is shown.
+                            MessageBox.Show(recvString == "ACK" ? "MEMORY IS EMPTY" : recvString);
                             UnitIsLogging = false;
                             loggingStateButton.Text = "Start New Session";
                             uploadDataButton.Enabled = true;

@@ -376,6 +376,7 @@ namespace Hydro_Test_Software.Tests
         List<string> OfferFirmware(string revision, string answer)
         {
             firmwareFile = Path.Combine(firmwareFolder, "HTP Rev " + revision + ".txt");
+            Directory.CreateDirectory(firmwareFolder);
             File.WriteAllLines(firmwareFile, new[] { "@4400", "31 40 00 24 B2 40 80 5A", "q" });
             var offers = new List<string>();
             dialog = form =>

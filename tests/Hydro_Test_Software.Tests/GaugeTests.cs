@@ -291,6 +291,17 @@ namespace Hydro_Test_Software.Tests
                     Assert.True(homePage.RetrieveBinaryFile(file));
                     Assert.Equal(uploaded.Header.RunStartTimeStamp.ToString(), dialogs.Seen.Last());
                 }
+
+                // A file that cannot be replaced (here a folder of its name), or a folder that
+                // cannot be written, is shown and not counted as saved.
+                string first = Path.Combine(folder, "Session1_SN1651856301.dat");
+                File.Delete(first);
+                Directory.CreateDirectory(first);
+                Get<Button>(homePage, "saveAllButton").PerformClick();
+                Assert.Equal("Saved 2 files", dialogs.Seen.Last());
+                Get<Label>(homePage, "saveToDirectory").Text = "/proc";
+                Get<Button>(homePage, "saveAllButton").PerformClick();
+                Assert.Equal("Check off the box next to the file(s) you want to save", dialogs.Seen.Last());
             }
             Directory.Delete(folder, true);
         }
@@ -344,6 +355,32 @@ namespace Hydro_Test_Software.Tests
                 homePage.ArrayOfLoggingRuns[1].LoggingRunSessionInfo.viewButton.PerformClick();
                 var run = homePage.ArrayOfLoggingRuns[1];
                 Assert.Equal(run.Header.RunStartTimeStamp + " to " + run.RunEndTimeStamp + ", Session: Session2_SN1651856301", dialogs.Seen.Last());
+            }
+        }
+
+        [Fact]
+        public void TheScanConnectsToTheGaugeThatAnsweredWhenALaterPortIsSilent()
+        {
+            // A port that the friendly name also matches but that never answers, made before the
+            // gauge's, so that it is probed after it.
+            var silent = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat", "PTY,link=/dev/ttyUSB" + Device + "9,raw,echo=0 \"EXEC:sleep 600\"") { UseShellExecute = false });
+            try
+            {
+                Until(() => File.Exists("/dev/ttyUSB" + Device + "9"), "the silent port is made");
+                using (var gauge = new GaugeStandIn(Device, MemoryFile(ThreeSessions)))
+                using (var dialogs = new Dialogs().RefuseActivation()
+                    .On<AddFreindlyNameForm>(form => { form.Controls["friendlyNameTextBox"].Text = gauge.PortName; Click(form, "okButton"); return "friendly name"; }))
+                {
+                    var homePage = OpenHomePage();
+                    Call(homePage, typeof(Control), "OnKeyUp", new KeyEventArgs(Keys.F1));
+                    Until(() => DeviceLabel(homePage).Text == Identity, "the scan connects to the gauge");
+                    Assert.Equal(new[] { "friendly name", "Device answered: NO" }, dialogs.Seen);
+                }
+            }
+            finally
+            {
+                silent.Kill();
+                silent.WaitForExit(5000);
             }
         }
 

@@ -289,6 +289,16 @@ namespace Hydro_Test_Software.Tests
                 f => f is GraphWindowForm g && g != w && (refusedWindow = g) != null && Post(g, g.Close));
             Assert.True(refused);
             Assert.DoesNotContain(refusedWindow.importedLoggingRuns, run => run.GaugeIdObject.SerialNumber == "1651856300");
+
+            // A refused run kept among the report's imports does not stop the runs after it.
+            Logging_Run keptRefused = DataLoggingHomePage.DeSerializeLoggingRunObject(a2);
+            keptRefused.ProcessByteBufferFromFile(keptRefused.DataByteBuffer);
+            var report = new GraphWindowFormSerializableDataClass(w) { importedLoggingRuns = new System.Collections.Generic.List<Logging_Run> { keptRefused } };
+            Drive(() => w.importDataFile(b, report),
+                f => f is ChooseDisplayedVariableForm && Click(f, "okButton"),
+                f => IsMessageBox(f) && Post(f, f.Close),
+                f => f is GraphWindowForm g && g != w && (joined = g) != null && Post(g, g.Close));
+            Assert.Contains(joined.graphableParameters, p => p.LoggerSerialNumber == "1651856411");
         }
 
         // Opens the run from the home page, answers the save prompt, and returns the window that
@@ -346,16 +356,34 @@ namespace Hydro_Test_Software.Tests
                 f =>
                 {
                     if (!(f is SetTestWindowTimesForm t)) return false;
-                    t.startDateTimePicker.Value = Start.AddMinutes(2);
+                    // A start 2 s after a sample: the trim starts at that sample and keeps the end.
+                    t.startDateTimePicker.Value = Start.AddSeconds(122);
                     t.endDateTimePicker.Value = Start.AddSeconds(330);
                     return Click(t, "okButton");
                 },
-                f => f == first && first.startOfTestDateTime == Start.AddMinutes(2) && Post(f, () => Menu(first, "useTestWindowToTrimDataToolStripMenuItem")),
+                f => f == first && first.startOfTestDateTime == Start.AddSeconds(122) && Post(f, () => Menu(first, "useTestWindowToTrimDataToolStripMenuItem")),
                 f => f is saveBeforeOpenForm ? !Click(f, "noButton") : f is GraphWindowForm g && g != first && (trimmed = g) != null && Post(g, g.Close));
             Assert.Equal(22, trimmed.primaryPressureSeries.Points.Count);
             Assert.Equal(Start.AddMinutes(2), DateTime.FromOADate(trimmed.primaryPressureSeries.Points.First().XValue));
             Assert.Equal(Start.AddSeconds(330), DateTime.FromOADate(trimmed.primaryPressureSeries.Points.Last().XValue));
             Assert.Equal("Start: " + Start.AddMinutes(2).ToLongTimeString(), trimmed.startOfLogLabel.Text);
+        }
+
+        [Fact]
+        public void TrimStopsAtTheRunStartAndAnEndOnlyTrimKeepsWholeSamplesUpToTheEnd()
+        {
+            // A start before the run, or a header without a period, keeps the run start.
+            Logging_Run run = RunA();
+            Assert.True(System.Threading.Tasks.Task.Run(() => run.Header.ModifyStartTime(Start.AddMinutes(-1))).Wait(5000));
+            Assert.Equal(Start, run.Header.RunStartTimeStamp);
+            var noPeriod = new Logging_Header { ByteBuffer = (byte[])run.Header.ByteBuffer.Clone() };
+            Array.Clear(noPeriod.ByteBuffer, 4, 4);
+            noPeriod.ProcessByteBuffer();
+            Assert.True(System.Threading.Tasks.Task.Run(() => noPeriod.ModifyStartTime(Start.AddMinutes(1))).Wait(5000));
+
+            // An end 5 s after a sample keeps the six whole samples from the start to that one.
+            run.TrimLoggingRunEndOnly(Start, Start.AddSeconds(55));
+            Assert.Equal(6u * 3, run.SizeOfRunInDoubleWordWithHeaderRemoved);
         }
     }
 }

@@ -41,14 +41,16 @@ namespace Hydro_Test_Software.Tests
         static int PixelY(GraphWindowForm form, double y) => (int)Math.Round(form.pressureTemperatureChartArea.AxisY.ValueToPixelPosition(y));
 
         // Drags a line with the mouse to the pixel of the value given (X for a vertical line, Y
-        // for a horizontal one); the chart raises AnnotationPositionChanging and Changed.
-        static void Drag(GraphWindowForm form, Annotation line, double to)
+        // for a horizontal one); the chart raises AnnotationPositionChanging and Changed. held
+        // runs while the line is still held there.
+        static void Drag(GraphWindowForm form, Annotation line, double to, Action held = null)
         {
             Chart chart = form.pressureTemperatureChart;
             bool vertical = line is VerticalLineAnnotation;
             int x = vertical ? PixelX(form, line.X) : PixelX(form, SampleTime(4)), y = vertical ? PixelY(form, 110) : PixelY(form, double.IsNaN(line.Y) ? line.AnchorDataPoint.YValues[0] : line.Y);
             Mouse(chart, "Down", x, y);
             Mouse(chart, "Move", vertical ? PixelX(form, to) : x, vertical ? y : PixelY(form, to));
+            held?.Invoke();
             Mouse(chart, "Up", vertical ? PixelX(form, to) : x, vertical ? y : PixelY(form, to));
         }
 
@@ -100,6 +102,16 @@ namespace Hydro_Test_Software.Tests
         }
 
         [Fact]
+        public void ARunThatFillsTheWholeMemoryEndingInATimeStampIsGraphed()
+        {
+            // 65533 one-word samples and a three-word time stamp fill all 65536 words.
+            var samples = GaugeMemory.Ramp(65533, 1).Concat(new float[][] { null });
+            Logging_Run run = GaugeMemory.Run(GaugeMemory.Session(Start, 1, 90f, 130f, 0, samples), 1);
+            var pressure = new GraphableParameterClass(run, GraphWindowForm.dataSeriesTypes.primaryPressure, 1, "PSI");
+            Assert.Equal(65533, pressure.Points.Count);
+        }
+
+        [Fact]
         public void DraggingTheTestLinesAndAlarmsUpdatesTheLabelsWithinTheirBounds()
         {
             using (GraphWindowForm form = Open(PressureRun()))
@@ -125,21 +137,29 @@ namespace Hydro_Test_Software.Tests
                 Assert.Equal("Start: " + Time(startX), form.startTimeOfTestLabel.Text);
                 Assert.Equal("Minimum: 102.0 PSI", form.minTestPressureLabel.Text);
 
-                // A start dragged past the end snaps back to where it was, and so do its labels.
-                Drag(form, start, SampleTime(8));
+                // A start dragged past the end snaps back to where it was, and so do its labels,
+                // already while it is held there.
+                Drag(form, start, SampleTime(8), () => Assert.Equal("Start: " + Time(startX), form.startTimeOfTestLabel.Text));
                 Assert.Equal(startX, start.X);
                 Assert.True(start.Visible);
                 Assert.Equal("Start: " + Time(startX), form.startTimeOfTestLabel.Text);
                 Assert.StartsWith("Elapsed Time: 0:00:3", form.testElapsedTimeLabel.Text);
                 Assert.Equal("Minimum: 102.0 PSI", form.minTestPressureLabel.Text);
 
+                // So does an end dragged before the start.
+                double endX = end.X;
+                Drag(form, end, SampleTime(0), () => Assert.Equal("End: " + Time(endX), form.endTimeOfTestLabel.Text));
+                Assert.Equal(endX, end.X);
+                Assert.Equal("End: " + Time(endX), form.endTimeOfTestLabel.Text);
+                Assert.StartsWith("Elapsed Time: 0:00:3", form.testElapsedTimeLabel.Text);
+
                 Annotation high = Line(form, "High");
                 Drag(form, high, 120);
                 Assert.InRange(form.HiAlarmValue, 119.5, 120.5);
                 Assert.Equal("High: " + form.HiAlarmValue.ToString("F1") + " PSI", form.highAlarmLabel.Text);
 
-                // The high alarm cannot pass below the low one.
-                Drag(form, high, 80);
+                // The high alarm cannot pass below the low one, not even while it is held there.
+                Drag(form, high, 80, () => Assert.InRange(form.HiAlarmValue, 119.5, 120.5));
                 Assert.Equal(form.HiAlarmValue, high.Y);
                 Assert.InRange(high.Y, 119.5, 120.5);
                 Assert.Equal("High: " + form.HiAlarmValue.ToString("F1") + " PSI", form.highAlarmLabel.Text);

@@ -220,6 +220,26 @@ namespace Hydro_Test_Software.Tests
         }
 
         [Fact]
+        public void SaveWritesTheReportAndAFailedWriteIsNotReportedAsSaved()
+        {
+            string saved = Path.Combine(folder, "job.rpt");
+            var messages = new List<string>();
+            bool changedAfterFailure = false;
+            Open(Dat("run", Samples(5, 1)),
+                Step<GraphWindowForm>(w => Handler(w, "saveToolStripMenuItem_Click")),
+                Dialog(ChooseFile(saved, "Save")),
+                Message(f => { messages.Add(MessageText(f)); f.Close(); }),
+                Step<GraphWindowForm>(w => { w.fileMayHaveChanged = true; Handler(w, "saveToolStripMenuItem_Click"); }),
+                Dialog(ChooseFile("/proc/job.rpt", "Save")),
+                Message(f => { messages.Add(MessageText(f)); f.Close(); }),
+                Step<GraphWindowForm>(w => { changedAfterFailure = w.fileMayHaveChanged; CloseWindow(w); }));
+            Assert.True(File.Exists(saved));
+            Assert.Equal("Report saved sucessfully", messages[0]);
+            Assert.NotEqual("Report saved sucessfully", messages[1]);
+            Assert.True(changedAfterFailure);
+        }
+
+        [Fact]
         public void SavedDefaultSectionOrderIsKeptForTheNextWindow()
         {
             // The file that DefaultReportSectionsFormatClass keeps, by the folder and name it uses.
@@ -294,7 +314,8 @@ namespace Hydro_Test_Software.Tests
             var document = new iTextSharp.text.Document();
             using (var stream = new FileStream(path, FileMode.Create))
             {
-                PdfWriter.GetInstance(document, stream);
+                // Its pages are kept in compressed object streams, as newer PDF writers keep them.
+                PdfWriter.GetInstance(document, stream).SetFullCompression();
                 document.Open();
                 for (int i = 1; i <= pages; i++)
                 {
