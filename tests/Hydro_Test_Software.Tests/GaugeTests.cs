@@ -363,7 +363,7 @@ namespace Hydro_Test_Software.Tests
         {
             // A port that the friendly name also matches but that never answers, made before the
             // gauge's, so that it is probed after it.
-            var silent = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat", "PTY,link=/dev/ttyUSB" + Device + "9,raw,echo=0 \"EXEC:sleep 600\"") { UseShellExecute = false });
+            var silent = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat", "PTY,link=/dev/ttyUSB" + Device + "9,raw,echo=0 \"EXEC:sleep 600\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             try
             {
                 Until(() => File.Exists("/dev/ttyUSB" + Device + "9"), "the silent port is made");
@@ -379,7 +379,8 @@ namespace Hydro_Test_Software.Tests
             }
             finally
             {
-                silent.Kill();
+                // SIGTERM, so that socat ends its child and removes the link.
+                System.Diagnostics.Process.Start("kill", silent.Id.ToString()).WaitForExit();
                 silent.WaitForExit(5000);
             }
         }
